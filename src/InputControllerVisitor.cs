@@ -1,0 +1,8 @@
+namespace PelleVo
+{
+    /// <summary>
+    /// Common interface for visitall operation.
+    /// </summary>
+    /// <param name="controller"></param>
+    public delegate void InputControllerVisitor(InputController controller);
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace PelleVo.Utilities
+{
+    /// <summary>
+    /// Event payload exposing its two values as public fields; the one-value form below uses field
+    /// o.
+    /// </summary>
+    public class EventArguments<T, U> : System.EventArgs
+    {
+        public T first;
+        public U second;
+
+        public EventArguments(T first, U second)
+        {
+            this.first = first;
+            this.second = second;
+        }
+    }
+
+    public class EventArguments<T> : System.EventArgs
+    {
+        public T o;
+        public EventArguments(T o)
+        {
+            this.o = o;
+        }
+    }
+}
