@@ -25,9 +25,9 @@ namespace PelleVo
         public bool Initialise()
         {
             application_parameters = new ApplicationParameters();
-            // Ends in a backslash so that the file name can be appended directly at the end of
+            // Ends in a slash so that the file name can be appended directly at the end of
             // Initialise.
-            application_parameters_file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Tellaren\SH\";
+            application_parameters_file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"/Tellaren/SH/";
             try
             {
                 if (!Directory.Exists(application_parameters_file))
@@ -100,6 +100,7 @@ namespace PelleVo
         public void SetDefaultLanguage()
         {
             application_parameters.SetDefaultLanguage();
+            Update(application_parameters);
         }
 
         public bool DefaultsLoaded()

@@ -10,8 +10,6 @@ using PelleVo.Input;
 
 namespace PelleVo
 {
-    public delegate void CustomActionSetListener(string action, CalrivanActionSetBinding binding);
-
     /// <summary>
     /// One input device together with its custom bindings for each action set, keyed by set name.
     /// Equality needs both input_name and the device guid to match. Ordering and hashing use

@@ -42,7 +42,7 @@ namespace PelleVo
         {
             // A button counts only on a rise since the last Reset, such as a press, not while held
             // or released. Other input types count on any change.
-            if (this.type == InputType.ButtonType)
+            if (this.type == InputType.Digital)
             {
                 return (value > previous_value);
             }

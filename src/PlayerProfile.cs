@@ -63,7 +63,7 @@ namespace PelleVo
 		{
 			// The directory prefix is joined with no separator, so game_profile_directory must end
 			// with one.
-			Save(Program.game_profile_directory + "data\\profiles\\default_plr_profile.xml");
+			Save(Program.game_profile_directory + "data/profiles/default_plr_profile.xml");
 		}
 
 		/// <summary>
@@ -79,6 +79,10 @@ namespace PelleVo
 			}
 
 			profile_data[key] = value;
+			if (ProfileOptionChangedEvent != null)
+			{
+				ProfileOptionChangedEvent(this, new EventArguments<string>(key));
+			}
 			return true;
 		}
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PelleVo;
 using PelleVo.Loading;
 using PelleVo.Profile;
+using PelleVo.Utilities;
 using System.Collections.Generic;
 using System.Management;
 
@@ -28,7 +29,7 @@ namespace PelleVo
             String program_path = Application.ExecutablePath;
             // Strips the file name so relative paths resolve next to the executable. For example,
             // "C:\Games\SH\editor.exe" becomes "C:\Games\SH".
-            Directory.SetCurrentDirectory(program_path.Remove(program_path.LastIndexOf("\\")));
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(program_path));
 
             try
             {
@@ -64,13 +65,13 @@ namespace PelleVo
 
                 game_profile_directory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
                 // just append
-                game_profile_directory += @"\Tellaren\SH\";
+                game_profile_directory += @"/Tellaren/SH/";
 
 
                 // so now we can start creating things
                 main_window = new MainWindow();
 
-                // game_profile_directory is set above and ends with a backslash, because profile
+                // game_profile_directory is set above and ends with a slash, because profile
                 // and binding paths append names straight onto it.
                 Managers.Initialise();
 

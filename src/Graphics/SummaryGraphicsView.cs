@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using PelleVo.Controls;
+using PelleVo.Utilities;
 
 namespace PelleVo.Graphics
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using PelleVo.Calrivan;
+using PelleVo.Utilities;
 
 namespace PelleVo.Input
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using PelleVo.Utilities;
 
 namespace PelleVo.Input
 {

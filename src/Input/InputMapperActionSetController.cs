@@ -3,7 +3,6 @@ using System.Threading;
 using System;
 using PelleVo.Profile;
 using PelleVo.Input;
-using IXREVIOFileEditTool.GameFileParser.Entry;
 using PelleVo.Utilities;
 
 namespace PelleVo.Input

@@ -65,7 +65,7 @@ namespace PelleVo.Input
 				Console.WriteLine("WTF");
 				Console.WriteLine(path);
 
-				DirectoryInfo info = new DirectoryInfo("..\\data\\PC\\input_maps");
+				DirectoryInfo info = new DirectoryInfo("../data/PC/input_maps");
 
 				FileInfo [] files = info.GetFiles("*.xml");
 

@@ -179,6 +179,8 @@ namespace PelleVo.Input
 
         public void SetErrorLabel(string error_message)
         {
+            error_label.Text = error_message;
+            error_label.Visible = error_message != null;
         }
 
         /// <summary>

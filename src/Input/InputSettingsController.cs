@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using PelleVo.Profile;
 using PelleVo.Input;
-using IXREVIOFileEditTool.XML;
+using PelleVo.Views;
 using PelleVo.Utilities;
 
 namespace PelleVo.Input

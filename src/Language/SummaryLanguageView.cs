@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PelleVo.Controls;
 using System.Globalization;
+using PelleVo.Utilities;
 
 #endregion
 

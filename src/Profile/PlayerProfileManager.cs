@@ -15,14 +15,14 @@ namespace PelleVo.Profile
         public bool Initialise()
         {
             // Make the profile directories (if they don't exist)
-            if (!System.IO.Directory.Exists(Program.game_profile_directory + @"data\profiles"))
+            if (!System.IO.Directory.Exists(Program.game_profile_directory + @"data/profiles"))
             {
-                System.IO.Directory.CreateDirectory(Program.game_profile_directory + @"data\profiles");
+                System.IO.Directory.CreateDirectory(Program.game_profile_directory + @"data/profiles");
             }
 
             // A null result from Load falls back to a new profile with defaults. It is saved at
             // once, so the file exists on the next start.
-            player_profile = CalrivanObject<PlayerProfile>.Load(Program.game_profile_directory + @"data\profiles\default_plr_profile.xml");
+            player_profile = CalrivanObject<PlayerProfile>.Load(Program.game_profile_directory + @"data/profiles/default_plr_profile.xml");
             if (player_profile == null)
             {
                 player_profile = new PlayerProfile();

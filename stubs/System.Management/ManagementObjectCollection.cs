@@ -1,0 +1,29 @@
+// Stand-in for System.Management.ManagementObjectCollection (WMI), which Mono does not
+// implement: the objects that a ManagementObjectSearcher answers.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace System.Management
+{
+    /// <summary>
+    /// The ManagementObjects of one query, in the order found.
+    /// </summary>
+    public class ManagementObjectCollection : IEnumerable
+    {
+        private List<ManagementObject> objects;
+
+        internal ManagementObjectCollection(List<ManagementObject> found_objects)
+        {
+            objects = found_objects;
+        }
+
+        /// <summary>
+        /// Walks the ManagementObjects.
+        /// </summary>
+        public IEnumerator GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+    }
+}
