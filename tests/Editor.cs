@@ -157,8 +157,13 @@ namespace PelleVo.Tests
 
         public static string ReadSetting(string file, string element)
         {
+            return ReadXml(Path.Combine(SettingsFolder, file), element);
+        }
+
+        public static string ReadXml(string file, string element)
+        {
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
-            document.Load(Path.Combine(SettingsFolder, file));
+            document.Load(file);
             return document.SelectSingleNode("//" + element).InnerText;
         }
     }

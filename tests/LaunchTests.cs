@@ -1,0 +1,32 @@
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace PelleVo.Tests
+{
+    /// <summary>
+    /// Starts the built editor as a user does, with its splash, and launches the game from it.
+    /// </summary>
+    public class LaunchTests
+    {
+        [Fact]
+        public void LaunchGameClosesTheEditorAndStartsTheGameInItsOwnFolder()
+        {
+            string game_folder = Path.GetFullPath(Path.Combine(Editor.EditorFolder, "..", "game"));
+            File.Delete(Path.Combine(game_folder, "game_started.txt"));
+            if (Directory.Exists(Editor.SettingsFolder))
+            {
+                Directory.Delete(Editor.SettingsFolder, true);
+            }
+            Process editor = Process.Start("mono", Path.Combine(Editor.EditorFolder, "PelleVo.exe"));
+            // The Launch Game button, from the top left of the main window.
+            Process.Start("xdotool", "search --sync --name \"Settings Editor\" sleep 2 mousemove --window %1 199 538 click 1").WaitForExit();
+            Assert.True(editor.WaitForExit(20000));
+            for (int tries = 0; tries < 100 && !File.Exists(Path.Combine(game_folder, "game_started.txt")); tries++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal("Game started in " + game_folder, File.ReadAllText(Path.Combine(game_folder, "game_started.txt")).Trim());
+        }
+    }
+}
