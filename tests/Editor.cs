@@ -103,6 +103,16 @@ namespace PelleVo.Tests
             Pump(300);
         }
 
+        /// <summary>
+        /// Clicks the action's binding box, then waits for the editor to listen for input, which
+        /// it starts on a timer thread a quarter of a second after the click.
+        /// </summary>
+        public static void SelectBinding(string action)
+        {
+            Click(Bindings()[action]);
+            Pump(1000);
+        }
+
         /// <summary>Clicks the given button of the next message box that the editor shows.</summary>
         public static void Answer(string button)
         {

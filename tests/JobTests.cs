@@ -98,7 +98,7 @@ namespace PelleVo.Tests
         {
             Editor.StartFresh();
             Editor.ShowTab("action_mapping_tab");
-            Editor.Click(Editor.Bindings()["Jump"]);
+            Editor.SelectBinding("Jump");
             Editor.Press("q");
             Assert.Equal("Q", Editor.Bindings()["Jump"].Text);
             Assert.True(Editor.Bindings()["Attack"].Focused);
@@ -118,7 +118,7 @@ namespace PelleVo.Tests
         {
             Editor.StartFresh();
             Editor.ShowTab("action_mapping_tab");
-            Editor.Click(Editor.Bindings()["Jump"]);
+            Editor.SelectBinding("Jump");
             Editor.Press("q");
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.Equal("DIK_Q", Editor.SavedBinding("jump"));

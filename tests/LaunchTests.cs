@@ -20,7 +20,7 @@ namespace PelleVo.Tests
             }
             Process editor = Process.Start("mono", Path.Combine(Editor.EditorFolder, "PelleVo.exe"));
             // The Launch Game button, from the top left of the main window.
-            Process.Start("timeout", "30 xdotool search --sync --name \"Settings Editor\" sleep 2 mousemove --window %1 199 538 click 1").WaitForExit();
+            Process.Start("timeout", "30 xdotool search --sync --onlyvisible --name \"Settings Editor\" sleep 3 mousemove --window %1 199 538 click 1").WaitForExit();
             Assert.True(editor.WaitForExit(20000));
             for (int tries = 0; tries < 100 && !File.Exists(Path.Combine(game_folder, "game_started.txt")); tries++)
             {

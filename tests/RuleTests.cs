@@ -50,7 +50,7 @@ namespace PelleVo.Tests
             Editor.StartFresh();
             Directory.CreateDirectory(Path.Combine(Editor.SettingsFolder, "gameplay_mousekb.xml"));
             Editor.ShowTab("action_mapping_tab");
-            Editor.Click(Editor.Bindings()["Jump"]);
+            Editor.SelectBinding("Jump");
             Editor.Press("q");
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.True(Editor.Find<Button>("apply_button").Enabled);
