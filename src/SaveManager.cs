@@ -41,6 +41,9 @@ namespace PelleVo
             return true;
         }
 
+        /// <summary>
+        /// The sum of the registered models' errors, as the error dialog counted them.
+        /// </summary>
         public int NumErrors
         {
             get
@@ -49,6 +52,9 @@ namespace PelleVo
             }
         }
 
+        /// <summary>
+        /// Whether any registered model has an error, which blocks saving.
+        /// </summary>
         public bool Error
         {
             get

@@ -14,6 +14,9 @@ namespace PelleVo
         {
         }
 
+        /// <summary>
+        /// Starts with no views registered. Always returns true.
+        /// </summary>
         public bool Initialise()
         {
             setting_views = new Dictionary<string, SettingView>();
