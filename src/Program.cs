@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using PelleVo;
@@ -45,10 +46,13 @@ namespace PelleVo
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 string curr_proc = Process.GetCurrentProcess().ProcessName;
-                Process[] processes = Process.GetProcessesByName(curr_proc);
+                // Mono names every other copy after the runtime, the file of this process's main
+                // module, so those that have loaded this exe are looked up too.
+                Process[] processes = Process.GetProcessesByName(curr_proc).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName))
+                    .Where(process => process.Modules.Cast<ProcessModule>().Any(module => module.ModuleName == Path.GetFileName(program_path)))).ToArray();
 
-                // If another process with this name is running, its window is brought forward and
-                // this copy returns.
+                // If another copy of this exe is running, its window is brought forward and this
+                // copy returns.
                 foreach(Process p in processes)
                 {
                     if(p.Id != Process.GetCurrentProcess().Id)

@@ -5,7 +5,8 @@ using Xunit;
 namespace PelleVo.Tests
 {
     /// <summary>
-    /// Starts the built editor as a user does, with its splash, and launches the game from it.
+    /// Starts the built editor as a user does, with its splash: launches the game from it, and starts
+    /// a second copy while it runs.
     /// </summary>
     public class LaunchTests
     {
@@ -27,6 +28,24 @@ namespace PelleVo.Tests
                 System.Threading.Thread.Sleep(100);
             }
             Assert.Equal("Game started in " + game_folder, File.ReadAllText(Path.Combine(game_folder, "game_started.txt")).Trim());
+        }
+
+        [Fact]
+        public void ASecondCopyExitsWhileTheFirstRuns()
+        {
+            Process first = Process.Start("mono", Path.Combine(Editor.EditorFolder, "PelleVo.exe"));
+            try
+            {
+                Process.Start("timeout", "30 xdotool search --sync --onlyvisible --name \"Settings Editor\"").WaitForExit();
+                Process second = Process.Start("mono", Path.Combine(Editor.EditorFolder, "PelleVo.exe"));
+                Assert.True(second.WaitForExit(10000));
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                first.Kill();
+                first.WaitForExit();
+            }
         }
     }
 }
