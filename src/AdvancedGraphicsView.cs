@@ -28,7 +28,6 @@ namespace PelleVo
 		private GroupBox image_quality_groupbox;
 		private Label current_antialias;
 		private CheckBox triplebuffer_label;
-		private Button graphics_defaults_button;
 		private System.ComponentModel.IContainer components;
 
 		protected override void Dispose(bool disposing)
@@ -54,7 +53,6 @@ namespace PelleVo
 			this.max_antialias_label = new System.Windows.Forms.Label();
 			this.image_quality_groupbox = new System.Windows.Forms.GroupBox();
 			this.current_antialias = new System.Windows.Forms.Label();
-			this.graphics_defaults_button = new System.Windows.Forms.Button();
 			this.screensize_groupbox.SuspendLayout();
 			this.flowLayoutPanel2.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.antialiasing_slider)).BeginInit();
@@ -197,23 +195,12 @@ namespace PelleVo
 			this.current_antialias.Text = "1x";
 			this.current_antialias.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// graphics_defaults_button
-			// 
-			this.graphics_defaults_button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.graphics_defaults_button.Location = new System.Drawing.Point(0, 340);
-			this.graphics_defaults_button.Name = "graphics_defaults_button";
-			this.graphics_defaults_button.Size = new System.Drawing.Size(75, 23);
-			this.graphics_defaults_button.TabIndex = 35;
-			this.graphics_defaults_button.Text = "Reset";
-			this.graphics_defaults_button.UseVisualStyleBackColor = true;
-			// 
 			// AdvancedGraphicsView
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.screensize_groupbox);
 			this.Controls.Add(this.image_quality_groupbox);
-			this.Controls.Add(this.graphics_defaults_button);
 			this.MinimumSize = new System.Drawing.Size(0, 363);
 			this.Name = "AdvancedGraphicsView";
 			this.Size = new System.Drawing.Size(343, 363);
@@ -362,7 +349,6 @@ namespace PelleVo
 			vsync_label.CheckedChanged += new EventHandler(OnVsyncChanged);
 			triplebuffer_label.CheckedChanged += new EventHandler(OnTripleBufferChanged);
 			antialiasing_slider.ValueChanged += new EventHandler(OnMultiSampleTypeChanged);
-			graphics_defaults_button.Click += new EventHandler(OnDefaultsClicked);
 
 			return true;
 		}
@@ -373,11 +359,6 @@ namespace PelleVo
 		private event EventHandler<EventArguments<bool>> TripleBufferChangedEvent;
 
 		private event EventHandler<EventArguments<int>> MultiSampleTypeChangedEvent;
-
-		/// <summary>
-		/// Raised when the Reset button is clicked.
-		/// </summary>
-		public event EventHandler DefaultsClicked;
 
 		List<ScreenResolution> windowed_resolutions;
 		List<ScreenResolution> fullscreen_resolutions;
@@ -553,14 +534,6 @@ namespace PelleVo
 			if (TripleBufferChangedEvent != null)
 			{
 				TripleBufferChangedEvent(this, new EventArguments<bool>(triplebuffer_label.Checked));
-			}
-		}
-
-		private void OnDefaultsClicked(object sender, EventArgs e)
-		{
-			if (DefaultsClicked != null)
-			{
-				DefaultsClicked(this, e);
 			}
 		}
 

@@ -73,7 +73,6 @@ namespace PelleVo
 			advanced_view.VSyncChanged += OnVSyncChanged;
 			advanced_view.TripleBufferChanged += OnTripleBufferChanged;
 			advanced_view.MultiSampleTypeChanged += OnMultiSampleTypeChanged;
-			advanced_view.DefaultsClicked += OnDefaultsClicked;
 
 			return true;
 		}
@@ -81,11 +80,6 @@ namespace PelleVo
 		private void OnParameterChanged(object sender, EventArguments<string> e)
 		{
 			Update();
-		}
-
-		private void OnDefaultsClicked(object sender, EventArgs e)
-		{
-			Managers.default_handler_manager.InvokeDefaultHandler("Graphics");
 		}
 
 		private void OnResolutionChanged(object sender, EventArguments<ScreenResolution> e)

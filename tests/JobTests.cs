@@ -36,10 +36,6 @@ namespace PelleVo.Tests
             Assert.Equal("Disabled", Editor.Find<Label>("vsync_value").Text);
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.Equal("False", Editor.ReadSetting("application_parameters.xml", "vsync_enabled"));
-            Editor.ShowTab("graphics_tab");
-            Editor.Find<Button>("graphics_defaults_button").PerformClick();
-            Assert.Equal("Enabled", Editor.Find<Label>("vsync_value").Text);
-            Assert.True(Editor.Find<Button>("apply_button").Enabled);
         }
 
         [Fact]
@@ -135,11 +131,17 @@ namespace PelleVo.Tests
         public void ResetAllRestoresEveryTabOnceConfirmed()
         {
             Editor.StartFresh();
+            string resolution = Editor.Find<Label>("resolution_value").Text;
+            Editor.Find<CheckBox>("fullscreen_label").Checked = false;
+            Editor.Find<ComboBox>("resolution_combo").SelectedIndex = 0;
+            Assert.NotEqual(resolution, Editor.Find<Label>("resolution_value").Text);
             Editor.Find<CheckBox>("vsync_label").Checked = false;
             Editor.Find<TrackBar>("music_volume_slider").Value = 2;
             Editor.Find<ComboBox>("language_combo").SelectedIndex = 1;
             Editor.Answer("Yes");
             Editor.Find<Button>("reset_all_button").PerformClick();
+            Assert.Equal("Enabled", Editor.Find<Label>("fullscreen_value").Text);
+            Assert.Equal(resolution, Editor.Find<Label>("resolution_value").Text);
             Assert.Equal("Enabled", Editor.Find<Label>("vsync_value").Text);
             Assert.Equal("5 / 5", Editor.Find<Label>("music_volume_value").Text);
             Assert.Equal("English", Editor.Find<Label>("language_value").Text);
