@@ -57,7 +57,7 @@ namespace PelleVo {
         }
 
         public bool ContainsBinding( string action, string calrivan_controller_type ) {
-            return action_set[action].ContainsKey( calrivan_controller_type );
+            return action_set.ContainsKey( action ) && action_set[action].ContainsKey( calrivan_controller_type );
         }
 
         /// <summary>
@@ -114,8 +114,9 @@ namespace PelleVo {
                     string calrivan_controller = null;
 
                     // The loop enters on the controller_maps start tag itself. That tag falls to
-                    // the plain Read below.
-                    while ( !( reader.Name.Equals( "controller_maps" ) &&
+                    // the plain Read below. An empty element has no end tag, so the loop is skipped.
+                    bool is_empty_maps = reader.IsEmptyElement;
+                    while ( !is_empty_maps && !( reader.Name.Equals( "controller_maps" ) &&
                           reader.NodeType == XmlNodeType.EndElement ) ) {
                         if ( reader.Name.Equals( "controller_class_id" ) ) {
                             calrivan_controller = reader.ReadElementContentAsString();
@@ -147,8 +148,8 @@ namespace PelleVo {
                         }
                     }
 
-                    // Steps past the closing controller_maps tag, so the outer loop does not
-                    // branch on it again.
+                    // Steps past the closing controller_maps tag, or the empty element, so the
+                    // outer loop does not branch on it again.
                     reader.Read();
                 }
                 else {

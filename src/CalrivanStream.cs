@@ -15,9 +15,29 @@ namespace PelleVo
     {
         public T streamed_object;
 
+        /// <summary>
+        /// One serializer for each element name. A serializer made with overrides is not cached by
+        /// the framework, and each new one builds an assembly that is never unloaded.
+        /// </summary>
+        private static System.Collections.Generic.Dictionary<String, XmlSerializer> serializers = new System.Collections.Generic.Dictionary<String, XmlSerializer>();
+
         public CalrivanStream()
         {
 
+        }
+
+        /// <summary>
+        /// The serializer for the element name, made with these overrides on its first use.
+        /// </summary>
+        private static XmlSerializer GetSerializer(String element_name, XmlAttributeOverrides overrides)
+        {
+            XmlSerializer serializer;
+            if (!serializers.TryGetValue(element_name, out serializer))
+            {
+                serializer = new XmlSerializer(typeof(CalrivanStream<T>), overrides);
+                serializers[element_name] = serializer;
+            }
+            return serializer;
         }
 
         public T GetObject()
@@ -55,19 +75,25 @@ namespace PelleVo
             // returns default(T).
             attrOverrides.Add(typeof(CalrivanStream<T>), "streamed_object", attributes);
 
-            XmlSerializer serializer = new XmlSerializer(typeof(CalrivanStream<T>), attrOverrides);
+            XmlSerializer serializer = GetSerializer(element_name, attrOverrides);
 
-            // FileMode.Create overwrites any existing file.
-            file_stream = new FileStream(file_path, FileMode.Create);
-            writer = XmlWriter.Create(file_stream, settings);
-            serializer.Serialize(writer, this, namespaces);
-            writer.Flush();
-            file_stream.Flush();
-            
-            if (writer != null)
-                writer.Close();
-            if (file_stream != null)
-                file_stream.Close();
+            try
+            {
+                // FileMode.Create overwrites any existing file.
+                file_stream = new FileStream(file_path, FileMode.Create);
+                writer = XmlWriter.Create(file_stream, settings);
+                serializer.Serialize(writer, this, namespaces);
+                writer.Flush();
+                file_stream.Flush();
+            }
+            finally
+            {
+                // Both close when writing fails too, and the failure then reaches the caller.
+                if (writer != null)
+                    writer.Close();
+                if (file_stream != null)
+                    file_stream.Close();
+            }
         }
 
         /// <summary>
@@ -83,7 +109,7 @@ namespace PelleVo
             attributes.XmlElements.Add(xmlElements);
             attrOverrides.Add(typeof(CalrivanStream<T>), "streamed_object", attributes);
 
-            XmlSerializer serilaizer = new XmlSerializer(typeof(CalrivanStream<T>), attrOverrides);
+            XmlSerializer serilaizer = GetSerializer(element_name, attrOverrides);
 
             try
             {

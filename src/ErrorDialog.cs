@@ -24,6 +24,11 @@ namespace PelleVo
             {
                 components.Dispose();
             }
+            // The cleanup timer stops too, so it cannot fire on the disposed dialog.
+            if (disposing)
+            {
+                update_timer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -46,12 +51,14 @@ namespace PelleVo
             // 
             this.error_listbox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.error_listbox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.error_listbox.FormattingEnabled = true;
             this.error_listbox.HorizontalScrollbar = true;
             this.error_listbox.Location = new System.Drawing.Point(0, 16);
             this.error_listbox.Name = "error_listbox";
             this.error_listbox.Size = new System.Drawing.Size(381, 56);
             this.error_listbox.TabIndex = 4;
+            this.error_listbox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.OnDrawItem);
             // 
             // ErrorDialog
             // 
@@ -70,9 +77,10 @@ namespace PelleVo
             InitializeComponent();
             current_errors = new Dictionary<string, SaveError> ();
             new_errors = new List<ErrorPosition>();
-            // Due time 0 runs the cleanup once straight away, hiding the still-empty list; with
-            // period Infinite it reruns only when AddError reschedules it.
-            update_timer = new System.Threading.Timer(OnErrorDialogCleanup, null, 0, Timeout.Infinite);
+            // The timer starts disarmed, since the dialog has no window handle yet to run the
+            // cleanup on; it runs only when AddError schedules it. The main window hides the
+            // still-empty list itself.
+            update_timer = new System.Threading.Timer(OnErrorDialogCleanup, null, Timeout.Infinite, Timeout.Infinite);
         }
 
         private void OnDrawItem(object sender, DrawItemEventArgs e)
@@ -88,6 +96,7 @@ namespace PelleVo
                 brush.Color = Color.FromArgb(255, 127, 127);
             }
             e.Graphics.FillRectangle(brush, e.Bounds);
+            brush.Dispose();
             e.Graphics.DrawString(error_listbox.Items [e.Index].ToString(), e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }
@@ -138,10 +147,15 @@ namespace PelleVo
             }
 
             if (current_errors.ContainsKey(save_error.Title)) {
-                // Remove any errors no longer present.
+                // Remove any errors no longer present, from below this title's heading, as
+                // another title may list the same message.
                 foreach (string s in current_errors[save_error.Title].GetErrors()) {
                     if (!errors.Contains(s)) {
-                        error_listbox.Items.Remove(s);
+                        int position = error_position + 1;
+                        while (!s.Equals(error_listbox.Items[position])) {
+                            position += 1;
+                        }
+                        error_listbox.Items.RemoveAt(position);
                         removed_errors = true;
                     }
                 }

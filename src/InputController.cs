@@ -117,14 +117,14 @@ namespace PelleVo
         public override bool Equals(object obj)
         {
             // have to do this to fix equals
-            if (obj.GetType() == typeof(DBNull))
+            if (obj == null || obj.GetType() == typeof(DBNull))
             {
                 return false;
             }
 
             if (obj.GetType() != typeof(InputController))
             {
-                throw new ArgumentException();
+                return false;
             }
 
             InputController other = (InputController)obj;

@@ -41,10 +41,10 @@ namespace PelleVo
         {
             string devproid_guid_string = device_product_id.ToString();
 
-            ManagementObjectSearcher search_term = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
-            if (search_term != null)
+            using (ManagementObjectSearcher search_term = new ManagementObjectSearcher("Select * from Win32_PnPEntity"))
+            using (ManagementObjectCollection management_objects = search_term.Get())
             {
-                foreach (ManagementObject management_object in search_term.Get())
+                foreach (ManagementObject management_object in management_objects)
                 {
                     int vid_integer = 0;
                     int pid_integer = 0;
@@ -212,10 +212,10 @@ namespace PelleVo
         {
             foreach (InputDeviceType p in Enum.GetValues(typeof(InputDeviceType)))
             {
-                if (((int)device_type & (int)p) > 0)
+                // The slot is only made when a device found at startup has that bit, so a type
+                // with no device is skipped: no input of that type ever comes.
+                if (((int)device_type & (int)p) > 0 && input_listeners.ContainsKey(p))
                 {
-                    // Throws if no device of that type was found at startup, because the slot is
-                    // only made when a device has that bit.
                     input_listeners[p] += callback;
                 }
             }
@@ -225,7 +225,7 @@ namespace PelleVo
         {
             foreach (InputDeviceType p in Enum.GetValues(typeof(InputDeviceType)))
             {
-                if (((int)device_type & (int)p) > 0)
+                if (((int)device_type & (int)p) > 0 && input_listeners.ContainsKey(p))
                 {
                     input_listeners[p] -= callback;
                 } 

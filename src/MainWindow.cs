@@ -512,18 +512,14 @@ namespace PelleVo
 		{
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser;
 
-            // Each CreateSubKey opens the key if it already exists, so repeated runs reuse the
+            // CreateSubKey opens the key if it already exists, so repeated runs reuse the
             // same path.
             try
             {
-                key = key.CreateSubKey("Software");
-                key = key.CreateSubKey("Valve");
-                key = key.CreateSubKey("Steam");
-                key = key.CreateSubKey("Apps");
-                key = key.CreateSubKey("STEAM_APP_ID");
+                // One call opens the whole path, so no key along it is left open.
+                key = key.CreateSubKey(@"Software\Valve\Steam\Apps\STEAM_APP_ID");
 
                 key.SetValue("Initial Settings", 1);
-                key.Close();
             }
             catch (System.Security.SecurityException e)
             {
@@ -536,6 +532,11 @@ namespace PelleVo
             catch(System.Exception e)            
             {
                 MessageBox.Show(e.ToString());
+            }
+            finally
+            {
+                // Closing the current user's root key, where opening failed, does nothing.
+                key.Close();
             }
 		}
 		#endregion

@@ -45,14 +45,10 @@ namespace PelleVo
                 input_state[pair.Key] = pair.Value;
             }
             keyboard_device.Update();
-            // Keyboard state is merged only when it holds fewer than two entries, so a frame with
-            // two or more keys down adds no keyboard input.
-            if (keyboard_device.GetState().Length < 2)
+            // Every key down is merged, also when several are down in the same frame.
+            foreach (KeyValuePair<string, State> pair in keyboard_device.GetState())
             {
-                foreach (KeyValuePair<string, State> pair in keyboard_device.GetState())
-                {
-                    input_state[pair.Key] = pair.Value;
-                }
+                input_state[pair.Key] = pair.Value;
             }
         }
 

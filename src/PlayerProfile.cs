@@ -62,8 +62,12 @@ namespace PelleVo
 		public void Save()
 		{
 			// The directory prefix is joined with no separator, so game_profile_directory must end
-			// with one.
-			Save(Program.game_profile_directory + "data/profiles/default_plr_profile.xml");
+			// with one. A file that could not be written throws, so the profile is not taken as
+			// saved.
+			if(!Save(Program.game_profile_directory + "data/profiles/default_plr_profile.xml"))
+			{
+				throw new System.IO.IOException("The player profile could not be written");
+			}
 		}
 
 		/// <summary>

@@ -112,6 +112,11 @@ namespace PelleVo
                 // Any startup or loop exception lands here, and Managers.Cleanup is then skipped.
                 MessageBox.Show(e.ToString());
             }
+            finally
+            {
+                // Ends the splash loop also when the start failed, so that the process can exit.
+                loaded = true;
+            }
         }
 
         /// <summary>Shows the splash screen</summary>

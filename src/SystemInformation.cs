@@ -32,10 +32,10 @@ namespace PelleVo
 
             ObjectQuery query = new ObjectQuery("SELECT Capacity FROM Win32_PhysicalMemory");
 
-            ManagementObjectSearcher search = new ManagementObjectSearcher(scope, query);
-
-            ManagementObjectCollection results = search.Get();
+            using (ManagementObjectSearcher search = new ManagementObjectSearcher(scope, query))
+            using (ManagementObjectCollection results = search.Get())
             foreach (ManagementObject mo in results)
+            using (mo)
             {
                 // Capacity is in bytes and summed over every memory module, so two 8 GB modules
                 // give 17179869184.
@@ -95,6 +95,7 @@ namespace PelleVo
             {
                 reg_key = reg_key.OpenSubKey(string.Format("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\{0}", processor_number));
 				object mhz_value = reg_key.GetValue("~MHz");
+				reg_key.Close();
 				// Any failure, including a missing key or a value that is not an int, gives -1.
 				return (int)mhz_value;
 			}

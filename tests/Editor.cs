@@ -45,6 +45,20 @@ namespace PelleVo.Tests
             return Start(args);
         }
 
+        /// <summary>Starts with no settings files, and the game pads named, as on a first run.</summary>
+        public static MainWindow StartFreshWithPads(string gamepads)
+        {
+            Environment.SetEnvironmentVariable("DIRECTINPUT_GAMEPADS", gamepads);
+            try
+            {
+                return StartFresh();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("DIRECTINPUT_GAMEPADS", null);
+            }
+        }
+
         /// <summary>
         /// Ends the editor without its save prompt, once the error dialog's cleanup timer, which
         /// each error check starts, has run.
@@ -91,7 +105,13 @@ namespace PelleVo.Tests
         /// <summary>Presses a key on the X display as a user would, with xdotool.</summary>
         public static void Press(string key)
         {
-            System.Diagnostics.Process.Start("xdotool", "key " + key).WaitForExit();
+            Xdotool("key " + key);
+        }
+
+        /// <summary>Runs xdotool with these arguments, such as "keydown w", then lets the editor see them.</summary>
+        public static void Xdotool(string arguments)
+        {
+            System.Diagnostics.Process.Start("xdotool", arguments).WaitForExit();
             Pump(300);
         }
 
@@ -111,6 +131,19 @@ namespace PelleVo.Tests
         {
             Click(Bindings()[action]);
             Pump(1000);
+        }
+
+        /// <summary>The colour that the X display shows at this point of the control.</summary>
+        public static System.Drawing.Color ScreenColour(Control control, System.Drawing.Point point)
+        {
+            using (System.Drawing.Bitmap pixel = new System.Drawing.Bitmap(1, 1))
+            {
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(pixel))
+                {
+                    graphics.CopyFromScreen(control.PointToScreen(point), System.Drawing.Point.Empty, pixel.Size);
+                }
+                return pixel.GetPixel(0, 0);
+            }
         }
 
         /// <summary>Clicks the given button of the next message box that the editor shows.</summary>

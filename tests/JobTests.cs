@@ -68,15 +68,7 @@ namespace PelleVo.Tests
         [Fact]
         public void OnePadForBothPlayersIsASharedControllerConflict()
         {
-            System.Environment.SetEnvironmentVariable("DIRECTINPUT_GAMEPADS", "Pad A");
-            try
-            {
-                Editor.StartFresh();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("DIRECTINPUT_GAMEPADS", null);
-            }
+            Editor.StartFreshWithPads("Pad A");
             ComboBox[] players = Editor.FindAll<ComboBox>("default_controller_combo");
             players[0].SelectedIndex = players[0].FindStringExact("Pad A");
             Assert.Equal("Pad A", Editor.Find<ComboBox>("controller_type_combobox").Text);
@@ -110,6 +102,19 @@ namespace PelleVo.Tests
         }
 
         [Fact]
+        public void AKeyPressedWhileAnotherIsHeldIsBound()
+        {
+            Editor.StartFresh();
+            Editor.ShowTab("action_mapping_tab");
+            Editor.SelectBinding("Jump");
+            Editor.Xdotool("keydown w");
+            Editor.Xdotool("keydown q");
+            Editor.Xdotool("keyup q keyup w");
+            Assert.Equal("W", Editor.Bindings()["Jump"].Text);
+            Assert.Equal("Q", Editor.Bindings()["Attack"].Text);
+        }
+
+        [Fact]
         public void ApplySavesTheBindingsAndWithAConflictOpensTheErrorPanel()
         {
             Editor.StartFresh();
@@ -122,6 +127,10 @@ namespace PelleVo.Tests
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.True(Editor.Find<ErrorDialog>("ErrorDialog").Visible);
             Assert.False(Editor.Find<Button>("apply_button").Enabled);
+            // The new conflict, below its heading, is marked until the panel's cleanup runs.
+            ListBox errors = Editor.Find<ListBox>("error_listbox");
+            Editor.Pump(200);
+            Assert.Equal(System.Drawing.Color.FromArgb(255, 127, 127), Editor.ScreenColour(errors, errors.GetItemRectangle(1).Location + new System.Drawing.Size(2, 2)));
             Assert.Equal("CALRIVAN_PC_MOUSE_LEFT", Editor.SavedBinding("attack"));
             Editor.Click(Editor.Find<Label>("save_error_label"));
             Assert.False(Editor.Find<ErrorDialog>("ErrorDialog").Visible);

@@ -5,8 +5,8 @@ using Xunit;
 namespace PelleVo.Tests
 {
     /// <summary>
-    /// Starts the built editor as a user does, with its splash: launches the game from it, and starts
-    /// a second copy while it runs.
+    /// Starts the built editor as a user does, with its splash: launches the game from it, starts
+    /// a second copy while it runs, and starts it where its settings can't be made.
     /// </summary>
     public class LaunchTests
     {
@@ -28,6 +28,32 @@ namespace PelleVo.Tests
                 System.Threading.Thread.Sleep(100);
             }
             Assert.Equal("Game started in " + game_folder, File.ReadAllText(Path.Combine(game_folder, "game_started.txt")).Trim());
+        }
+
+        [Fact]
+        public void AStartThatFailsShowsWhyAndEnds()
+        {
+            if (Directory.Exists(Editor.SettingsFolder))
+            {
+                Directory.Delete(Editor.SettingsFolder, true);
+            }
+            Directory.CreateDirectory(Editor.SettingsFolder);
+            // A file where the profiles' folder goes stops the start.
+            File.WriteAllText(Path.Combine(Editor.SettingsFolder, "data"), "");
+            Process editor = Process.Start("mono", Path.Combine(Editor.EditorFolder, "PelleVo.exe"));
+            try
+            {
+                Process.Start("timeout", "30 xdotool search --sync --onlyvisible --name ^OK$ mousemove --window %1 10 10 click 1").WaitForExit();
+                Assert.True(editor.WaitForExit(10000));
+            }
+            finally
+            {
+                if (!editor.HasExited)
+                {
+                    editor.Kill();
+                }
+                Directory.Delete(Editor.SettingsFolder, true);
+            }
         }
 
         [Fact]

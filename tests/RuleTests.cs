@@ -8,8 +8,9 @@ namespace PelleVo.Tests
 {
     /// <summary>
     /// The rules and error paths that the jobs rest on: settings keep their types through a save,
-    /// unreadable values and failed writes, conflicts in files that were saved before, and the
-    /// texts and key names that the windows show.
+    /// unreadable values and failed writes, conflicts in files that were saved before, actions
+    /// that a bindings file gives no bindings, controllers and listeners asked of what is not
+    /// there, and the texts and key names that the windows show.
     /// </summary>
     public class RuleTests : System.IDisposable
     {
@@ -58,6 +59,44 @@ namespace PelleVo.Tests
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.False(Editor.Find<Button>("apply_button").Enabled);
             Assert.Equal("DIK_Q", Editor.SavedBinding("jump"));
+        }
+
+        [Fact]
+        public void AnActionWithNoBindingsLoadsAndKeepsTheNextActionsBindings()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "empty_maps_rule_test.xml");
+            File.WriteAllText(file, "<CalrivanStream><action_set><mabinput_control_action_set><entry><set_name>gameplay</set_name><control_actions>"
+                + "<entry><action_name>jump</action_name><controller_maps /></entry>"
+                + "<entry><action_name>attack</action_name><controller_maps><entry><controller_class_id>CalrivanPCMouseController</controller_class_id>"
+                + "<controller_input_name>CALRIVAN_PC_MOUSE_LEFT</controller_input_name></entry></controller_maps></entry>"
+                + "<entry><action_name>use</action_name><controller_maps /></entry>"
+                + "</control_actions></entry></mabinput_control_action_set></action_set></CalrivanStream>");
+            System.Threading.Tasks.Task<CalrivanActionSet> load = System.Threading.Tasks.Task.Run(() => CalrivanActionSet.Load(file));
+            Assert.True(load.Wait(5000));
+            Assert.Equal(new[] { "jump", "attack", "use" }, load.Result.GetActions());
+            Assert.False(load.Result.ContainsBinding("jump", "CalrivanPCMouseController"));
+            Assert.Equal("CALRIVAN_PC_MOUSE_LEFT", load.Result.GetBinding("attack", "CalrivanPCMouseController").input);
+        }
+
+        [Fact]
+        public void ControllersAndTheirListenersCopeWithWhatIsNotThere()
+        {
+            Editor.StartFresh();
+            InputController keyboard = Managers.input_manager.GetInputController("mousekb");
+            Assert.False(keyboard.Equals(null));
+            Assert.False(keyboard.Equals("Keyboard and Mouse"));
+
+            System.EventHandler<InputEventArgs> listener = delegate { };
+            Managers.input_manager.AddInputListener(InputDeviceType.Gamepad, listener);
+            Managers.input_manager.RemoveInputListener(InputDeviceType.Gamepad, listener);
+
+            PelleVo.Input.PlayerControllerOptionsView player = new PelleVo.Input.PlayerControllerOptionsView("Player One");
+            InputController selected = keyboard;
+            player.DefaultControllerChanged += (sender, e) => selected = e.o;
+            player.AddController(keyboard);
+            player.SetDefaultController(keyboard);
+            player.SetDefaultController(null);
+            Assert.Null(selected);
         }
 
         [Fact]

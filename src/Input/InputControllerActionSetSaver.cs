@@ -68,7 +68,7 @@ namespace PelleVo.Input
                     conflict += Translate.GetString(c) + ", ";
                 }
                 // Trimming removes the trailing comma and space left by the loop.
-                conflict = conflict.Trim(new[] { ',', ' ' });
+                conflict = conflict.TrimEnd(new[] { ',', ' ' });
                 action_set_error.AddError(conflict);
             }
 

@@ -141,9 +141,12 @@ namespace PelleVo.Input
 		public void OnControllerChanged(object sender, PelleVo.Utilities.EventArguments<InputController> e)
 		{		
 			// Unregistering from the previous controller first prevents OnActionSetChanged from
-			// being raised by two controllers.
+			// being raised by two controllers, and its device's input from being bound to the new one.
 			if(current_controller!=null)
+			{
 				current_controller.UnregisterBindingChanges(action_set_name, action_set_listener_delegate);
+				Managers.input_manager.RemoveInputListener(current_controller.GetInputType(), OnInput);
+			}
 		
 			current_controller = e.o;
 			current_controller.RegisterBindingChanges(action_set_name, action_set_listener_delegate);
@@ -258,12 +261,17 @@ namespace PelleVo.Input
 			string guid = Managers.player_profile_manager.GetOption<string>("singleplayer_controller_guid");
 			
 			// Switches only when the profile's player one guid differs from the current device, so
-			// repeated profile events do nothing.
+			// repeated profile events do nothing. OnControllerChanged, which the view raises, then
+			// takes the new controller from the old one.
 			if(!current_controller.input_device.GetGuid().Equals(guid))
 			{
-				current_controller = Managers.input_manager.GetInputController(guid);
+				InputController controller = Managers.input_manager.GetInputController(guid);
 				
-				custom_action_map_view.SetSelectedController(current_controller);
+				// Falls back to mouse and keyboard when no controller matches, as Initialise does.
+				if(controller == null)
+					controller = Managers.input_manager.GetInputController("mousekb");
+				
+				custom_action_map_view.SetSelectedController(controller);
 			}
 		}
 

@@ -32,11 +32,16 @@ namespace PelleVo.Input
         }
 
         /// <summary>
-        /// Clears all the action controls.
+        /// Clears all the action controls, and disposes of them.
         /// </summary>
         public void ClearActions()
         {
             controller_input_binding_table.Controls.Clear();
+            foreach (InputActionBindingControl binding in input_action_binding_views.Values)
+            {
+                binding.action_label.Dispose();
+                binding.binding_textbox.Dispose();
+            }
             input_action_binding_views.Clear();
         }
 
@@ -392,12 +397,14 @@ namespace PelleVo.Input
 
             /// <summary>
             /// Disabled bindings take the standard control grey, and enabled ones return to the
-            /// window colour.
+            /// error colour while in error, else to the window colour.
             /// </summary>
             private void OnBindingEnabledChanged(object sender, EventArgs e)
             {
                 if (!binding_textbox.Enabled)
                     binding_textbox.BackColor = SystemColors.Control;
+                else if (error)
+                    binding_textbox.BackColor = Color.FromArgb(255, 127, 127);
                 else
                     binding_textbox.BackColor = SystemColors.Window;
             }

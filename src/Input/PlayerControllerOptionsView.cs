@@ -75,13 +75,13 @@ namespace PelleVo.Input
         private void OnDefaultControllerChanged(object sender, EventArgs e)
         {
             // The sensitivity controls update only when something subscribes to
-            // DefaultControllerChanged. Subscribers run before that update and receive null when
-            // nothing is selected.
+            // DefaultControllerChanged and a controller is selected. Subscribers run before that
+            // update and receive null when nothing is selected.
             if (DefaultControllerChanged != null)
             {
                 DefaultControllerChanged(this, new EventArguments<InputController>(default_controller_combo.SelectedItem as InputController));
 
-                if (default_controller_combo.Items.Count > 0)
+                if (default_controller_combo.SelectedIndex >= 0)
                 {
                     InputController selected_controller = default_controller_combo.Items[default_controller_combo.SelectedIndex] as InputController;
                     this.selected_controller = selected_controller;

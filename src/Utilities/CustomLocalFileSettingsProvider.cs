@@ -28,8 +28,11 @@ namespace PelleVo.Utilities
         {
             NamedOptionMap options = new NamedOptionMap();
             foreach (SettingsPropertyValue property_value in property_values)
-                options[property_value.Name] = property_value.SerializedValue.ToString();
-            options.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Tellaren\\" + ApplicationName + "\\user.config", "UserSettings");
+                options[property_value.Name] = Convert.ToString(property_value.SerializedValue);
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Tellaren\\" + ApplicationName + "\\user.config";
+            // The folder is made on the first save.
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            options.Save(file, "UserSettings");
         }
 
         public override System.Configuration.SettingsPropertyValueCollection GetPropertyValues(System.Configuration.SettingsContext context, System.Configuration.SettingsPropertyCollection props)

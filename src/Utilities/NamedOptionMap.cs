@@ -94,21 +94,19 @@ namespace PelleVo.Utilities
                 writer.Flush();
                 filestream.Flush();
             }
-            catch (Exception )
+            finally
             {
-                // could not write the file.
-            }
+                // Both close whether or not writing failed. A file that could not be written
+                // throws to the caller, so the settings are not taken as saved.
+                if (writer != null)
+                {
+                    writer.Close();
+                }
 
-            // Closed outside the try so both close whether or not writing failed. Save returns
-            // normally in either case.
-            if (writer != null)
-            {
-                writer.Close();
-            }
-
-            if (filestream != null)
-            {
-                filestream.Close();
+                if (filestream != null)
+                {
+                    filestream.Close();
+                }
             }
         }
 

@@ -182,11 +182,10 @@ namespace XInput
             input_state["X"].value = ((ushort)((ushort)state.gamepad.buttons & 0x4000));
             input_state["Y"].value = ((ushort)((ushort)state.gamepad.buttons & 0x8000));
 
-            // Update Triggers
-            if (state.gamepad.left_trigger != previous_state.gamepad.left_trigger)
-                input_state["LT"].value = (state.gamepad.left_trigger);
-            if (state.gamepad.right_trigger != previous_state.gamepad.right_trigger)
-                input_state["RT"].value = (state.gamepad.right_trigger);
+            // Update Triggers. They are written on every poll, as Reset has cleared them; a held
+            // trigger keeps its value, and IsSet tells a change.
+            input_state["LT"].value = (state.gamepad.left_trigger);
+            input_state["RT"].value = (state.gamepad.right_trigger);
 
             // Update Left Thumbstick Deadzone
             if (state.gamepad.thumb_left_x < deadZoneX && state.gamepad.thumb_left_x > -deadZoneX)
@@ -200,20 +199,14 @@ namespace XInput
             if (state.gamepad.thumb_right_y < deadZoneY && state.gamepad.thumb_right_y > -deadZoneY)
                 state.gamepad.thumb_right_y = 0;
 
-            //Update Left Thumbstick State
-            if ((state.gamepad.thumb_left_x != previous_state.gamepad.thumb_left_x || state.gamepad.thumb_left_y != previous_state.gamepad.thumb_left_y))
-            {
-                input_state["ThumbLeftX"].value = state.gamepad.thumb_left_x;
-                input_state["ThumbLeftY"].value = state.gamepad.thumb_left_y;
-            }
+            //Update Left Thumbstick State, on every poll like the triggers
+            input_state["ThumbLeftX"].value = state.gamepad.thumb_left_x;
+            input_state["ThumbLeftY"].value = state.gamepad.thumb_left_y;
             //Update Right Thumbstick State
-            if ((state.gamepad.thumb_right_x != previous_state.gamepad.thumb_right_x || state.gamepad.thumb_right_y != previous_state.gamepad.thumb_right_y))
-            {
-                input_state["ThumbRightX"].value = state.gamepad.thumb_right_x;
-                input_state["ThumbRightY"].value = state.gamepad.thumb_right_y;
-            }
+            input_state["ThumbRightX"].value = state.gamepad.thumb_right_x;
+            input_state["ThumbRightY"].value = state.gamepad.thumb_right_y;
 
-            // The stored state is the dead-zoned one, so the next poll compares like with like.
+            // The stored state is the dead-zoned one.
             previous_state = state;
         }
 

@@ -8,7 +8,7 @@ namespace System.Management
     /// <summary>
     /// One object that a ManagementObjectSearcher answers.
     /// </summary>
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private Dictionary<string, object> properties;
 
@@ -31,6 +31,13 @@ namespace System.Management
         public object this[string property_name]
         {
             get { return GetPropertyValue(property_name); }
+        }
+
+        /// <summary>
+        /// Releases nothing: unlike WMI's, this stand-in holds no native resources.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

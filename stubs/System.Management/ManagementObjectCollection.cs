@@ -9,7 +9,7 @@ namespace System.Management
     /// <summary>
     /// The ManagementObjects of one query, in the order found.
     /// </summary>
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> objects;
 
@@ -24,6 +24,13 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        /// <summary>
+        /// Releases nothing: unlike WMI's, this stand-in holds no native resources.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

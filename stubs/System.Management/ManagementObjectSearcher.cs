@@ -10,7 +10,7 @@ namespace System.Management
     /// <summary>
     /// Runs a WQL query of the form "Select ... from Class".
     /// </summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private const string hid_devices_folder = "/sys/bus/hid/devices";
 
@@ -49,6 +49,13 @@ namespace System.Management
                 }
             }
             return new ManagementObjectCollection(found_objects);
+        }
+
+        /// <summary>
+        /// Releases nothing: unlike WMI's, this stand-in holds no native resources.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>
