@@ -111,7 +111,7 @@ namespace PelleVo
 			this.launch_game_button.TabIndex = 1;
 			this.launch_game_button.Text = "Launch Game";
 			this.launch_game_button.UseVisualStyleBackColor = true;
-			this.launch_game_button.Click += new System.EventHandler(this.button1_Click);
+			this.launch_game_button.Click += new System.EventHandler(this.launch_game_button_Click);
 			// 
 			// tableLayoutPanel1
 			// 
@@ -344,7 +344,6 @@ namespace PelleVo
             this.audio_settings = new AudioSettingsController();
 			this.language_settings = new LanguageSettingsController();
 			this.input_settings = new InputSettingsController();
-			input_mapper_controller = new InputMapperController();
 			summary_controller.Initialise();
 			this.graphics_settings.Initialise();
 			this.audio_settings.Initialise();
@@ -451,7 +450,7 @@ namespace PelleVo
 		/// <summary>
 		/// Launches the game executable, taken from the application language resource file.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void launch_game_button_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
