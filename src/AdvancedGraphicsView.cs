@@ -16,9 +16,9 @@ namespace PelleVo
 	/// </summary>
 	public class AdvancedGraphicsView : UserControl
 	{	
-		private CheckBox fullscreen_label;
+		private CheckBox fullscreen_checkbox;
 		private Label resolution_label;
-		private CheckBox vsync_label;
+		private CheckBox vsync_checkbox;
 		private GroupBox screensize_groupbox;
 		private FlowLayoutPanel flowLayoutPanel2;
 		private ComboBox resolution_combo;
@@ -27,7 +27,7 @@ namespace PelleVo
 		private Label max_antialias_label;
 		private GroupBox image_quality_groupbox;
 		private Label current_antialias;
-		private CheckBox triplebuffer_label;
+		private CheckBox triplebuffer_checkbox;
 		private System.ComponentModel.IContainer components;
 
 		protected override void Dispose(bool disposing)
@@ -41,13 +41,13 @@ namespace PelleVo
 		
 		private void InitializeComponent()
 		{
-			this.fullscreen_label = new System.Windows.Forms.CheckBox();
+			this.fullscreen_checkbox = new System.Windows.Forms.CheckBox();
 			this.resolution_label = new System.Windows.Forms.Label();
-			this.vsync_label = new System.Windows.Forms.CheckBox();
+			this.vsync_checkbox = new System.Windows.Forms.CheckBox();
 			this.screensize_groupbox = new System.Windows.Forms.GroupBox();
 			this.resolution_combo = new System.Windows.Forms.ComboBox();
 			this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
-			this.triplebuffer_label = new System.Windows.Forms.CheckBox();
+			this.triplebuffer_checkbox = new System.Windows.Forms.CheckBox();
 			this.antialiasing_slider = new System.Windows.Forms.TrackBar();
 			this.min_antialias_label = new System.Windows.Forms.Label();
 			this.max_antialias_label = new System.Windows.Forms.Label();
@@ -61,13 +61,13 @@ namespace PelleVo
 			// 
 			// fullscreen_checkbox
 			// 
-			this.fullscreen_label.AutoSize = true;
-			this.fullscreen_label.Location = new System.Drawing.Point(3, 3);
-			this.fullscreen_label.Name = "fullscreen_label";
-			this.fullscreen_label.Size = new System.Drawing.Size(74, 17);
-			this.fullscreen_label.TabIndex = 11;
-			this.fullscreen_label.Text = "Fullscreen";
-			this.fullscreen_label.UseVisualStyleBackColor = true;
+			this.fullscreen_checkbox.AutoSize = true;
+			this.fullscreen_checkbox.Location = new System.Drawing.Point(3, 3);
+			this.fullscreen_checkbox.Name = "fullscreen_checkbox";
+			this.fullscreen_checkbox.Size = new System.Drawing.Size(74, 17);
+			this.fullscreen_checkbox.TabIndex = 11;
+			this.fullscreen_checkbox.Text = "Fullscreen";
+			this.fullscreen_checkbox.UseVisualStyleBackColor = true;
 			// 
 			// resolution_label
 			// 
@@ -80,13 +80,13 @@ namespace PelleVo
 			// 
 			// vsync_checkbox
 			// 
-			this.vsync_label.AutoSize = true;
-			this.vsync_label.Location = new System.Drawing.Point(83, 3);
-			this.vsync_label.Name = "vsync_label";
-			this.vsync_label.Size = new System.Drawing.Size(55, 17);
-			this.vsync_label.TabIndex = 12;
-			this.vsync_label.Text = "Vsync";
-			this.vsync_label.UseVisualStyleBackColor = true;
+			this.vsync_checkbox.AutoSize = true;
+			this.vsync_checkbox.Location = new System.Drawing.Point(83, 3);
+			this.vsync_checkbox.Name = "vsync_checkbox";
+			this.vsync_checkbox.Size = new System.Drawing.Size(55, 17);
+			this.vsync_checkbox.TabIndex = 12;
+			this.vsync_checkbox.Text = "Vsync";
+			this.vsync_checkbox.UseVisualStyleBackColor = true;
 			// 
 			// screensize_groupbox
 			// 
@@ -119,9 +119,9 @@ namespace PelleVo
 			this.flowLayoutPanel2.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 												| System.Windows.Forms.AnchorStyles.Left)
 												| System.Windows.Forms.AnchorStyles.Right)));
-			this.flowLayoutPanel2.Controls.Add(this.fullscreen_label);
-			this.flowLayoutPanel2.Controls.Add(this.vsync_label);
-			this.flowLayoutPanel2.Controls.Add(this.triplebuffer_label);
+			this.flowLayoutPanel2.Controls.Add(this.fullscreen_checkbox);
+			this.flowLayoutPanel2.Controls.Add(this.vsync_checkbox);
+			this.flowLayoutPanel2.Controls.Add(this.triplebuffer_checkbox);
 			this.flowLayoutPanel2.Location = new System.Drawing.Point(91, 54);
 			this.flowLayoutPanel2.Name = "flowLayoutPanel2";
 			this.flowLayoutPanel2.Size = new System.Drawing.Size(246, 22);
@@ -129,13 +129,13 @@ namespace PelleVo
 			// 
 			// triplebuffer_checkbox
 			// 
-			this.triplebuffer_label.AutoSize = true;
-			this.triplebuffer_label.Location = new System.Drawing.Point(144, 3);
-			this.triplebuffer_label.Name = "triplebuffer_label";
-			this.triplebuffer_label.Size = new System.Drawing.Size(83, 17);
-			this.triplebuffer_label.TabIndex = 13;
-			this.triplebuffer_label.Text = "Triple Buffer";
-			this.triplebuffer_label.UseVisualStyleBackColor = true;
+			this.triplebuffer_checkbox.AutoSize = true;
+			this.triplebuffer_checkbox.Location = new System.Drawing.Point(144, 3);
+			this.triplebuffer_checkbox.Name = "triplebuffer_checkbox";
+			this.triplebuffer_checkbox.Size = new System.Drawing.Size(83, 17);
+			this.triplebuffer_checkbox.TabIndex = 13;
+			this.triplebuffer_checkbox.Text = "Triple Buffer";
+			this.triplebuffer_checkbox.UseVisualStyleBackColor = true;
 			// 
 			// antialiasing_slider
 			// 
@@ -221,9 +221,9 @@ namespace PelleVo
 
             locToolTip.CreateToolTipAttach(this.resolution_label, "resolution_tooltip", "Resolution");
             locToolTip.CreateToolTipAttach(this.resolution_combo, "resolution_tooltip", "Resolution");
-            locToolTip.CreateToolTipAttach(this.fullscreen_label, "fullscreen_tooltip", "Fullscreen");
-            locToolTip.CreateToolTipAttach(this.vsync_label, "vsync_tooltip",  "Vsync");
-            locToolTip.CreateToolTipAttach(this.triplebuffer_label, "triplebuffer_tooltip", "TripleBuffer");
+            locToolTip.CreateToolTipAttach(this.fullscreen_checkbox, "fullscreen_tooltip", "Fullscreen");
+            locToolTip.CreateToolTipAttach(this.vsync_checkbox, "vsync_tooltip",  "Vsync");
+            locToolTip.CreateToolTipAttach(this.triplebuffer_checkbox, "triplebuffer_tooltip", "TripleBuffer");
             locToolTip.CreateToolTipAttach(this.current_antialias, "antialiasing_tooltip", "Anti-Aliasing");
 
             this.Controls.Add(locToolTip);
@@ -345,9 +345,9 @@ namespace PelleVo
 		{
 			// So that people can't enter non-supported resolutions
 			resolution_combo.SelectedValueChanged += new EventHandler(OnResolutionChanged);
-			fullscreen_label.CheckedChanged += new EventHandler(OnFullScreenChanged);
-			vsync_label.CheckedChanged += new EventHandler(OnVsyncChanged);
-			triplebuffer_label.CheckedChanged += new EventHandler(OnTripleBufferChanged);
+			fullscreen_checkbox.CheckedChanged += new EventHandler(OnFullScreenChanged);
+			vsync_checkbox.CheckedChanged += new EventHandler(OnVsyncChanged);
+			triplebuffer_checkbox.CheckedChanged += new EventHandler(OnTripleBufferChanged);
 			antialiasing_slider.ValueChanged += new EventHandler(OnMultiSampleTypeChanged);
 
 			return true;
@@ -407,17 +407,17 @@ namespace PelleVo
 
 		public void SetFullScreenEnabled(bool enabled)
 		{
-			fullscreen_label.Checked = enabled;
+			fullscreen_checkbox.Checked = enabled;
 		}
 
 		public void SetVSyncEnabled(bool enabled)
 		{
-			vsync_label.Checked = enabled;
+			vsync_checkbox.Checked = enabled;
 		}
 
 		public void SetTripleBufferEnabled(bool enabled)
 		{
-			triplebuffer_label.Checked = enabled;
+			triplebuffer_checkbox.Checked = enabled;
 		}
 
 		/// <summary>
@@ -447,7 +447,7 @@ namespace PelleVo
 
             current_resolution = resolution;
 
-			if (fullscreen_label.Checked)
+			if (fullscreen_checkbox.Checked)
 			{
 				index = fullscreen_resolutions.IndexOf(resolution);
 			}
@@ -479,7 +479,7 @@ namespace PelleVo
 			{
 				ScreenResolution resolution = null;
 
-				if (fullscreen_label.Checked)
+				if (fullscreen_checkbox.Checked)
 				{
 					resolution = fullscreen_resolutions[resolution_combo.SelectedIndex];
 				}
@@ -500,7 +500,7 @@ namespace PelleVo
 		{
 			resolution_combo.Items.Clear();
 
-			if (fullscreen_label.Checked)
+			if (fullscreen_checkbox.Checked)
 			{
 				foreach (ScreenResolution resolution in fullscreen_resolutions)
 				{
@@ -517,7 +517,7 @@ namespace PelleVo
 
 			if (FullScreenChangedEvent != null)
 			{
-				FullScreenChangedEvent(this, new EventArguments<bool>(fullscreen_label.Checked));
+				FullScreenChangedEvent(this, new EventArguments<bool>(fullscreen_checkbox.Checked));
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace PelleVo
 		{
 			if (VSyncChangedEvent != null)
 			{
-				VSyncChangedEvent(this, new EventArguments<bool>(vsync_label.Checked));
+				VSyncChangedEvent(this, new EventArguments<bool>(vsync_checkbox.Checked));
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace PelleVo
 		{
 			if (TripleBufferChangedEvent != null)
 			{
-				TripleBufferChangedEvent(this, new EventArguments<bool>(triplebuffer_label.Checked));
+				TripleBufferChangedEvent(this, new EventArguments<bool>(triplebuffer_checkbox.Checked));
 			}
 		}
 

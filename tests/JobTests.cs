@@ -32,7 +32,7 @@ namespace PelleVo.Tests
         public void GraphicsChangesFollowInTheSummaryAndApplySavesThem()
         {
             Editor.StartFresh();
-            Editor.Find<CheckBox>("vsync_label").Checked = false;
+            Editor.Find<CheckBox>("vsync_checkbox").Checked = false;
             Assert.Equal("Disabled", Editor.Find<Label>("vsync_value").Text);
             Editor.Find<Button>("apply_button").PerformClick();
             Assert.Equal("False", Editor.ReadSetting("application_parameters.xml", "vsync_enabled"));
@@ -141,10 +141,10 @@ namespace PelleVo.Tests
         {
             Editor.StartFresh();
             string resolution = Editor.Find<Label>("resolution_value").Text;
-            Editor.Find<CheckBox>("fullscreen_label").Checked = false;
+            Editor.Find<CheckBox>("fullscreen_checkbox").Checked = false;
             Editor.Find<ComboBox>("resolution_combo").SelectedIndex = 0;
             Assert.NotEqual(resolution, Editor.Find<Label>("resolution_value").Text);
-            Editor.Find<CheckBox>("vsync_label").Checked = false;
+            Editor.Find<CheckBox>("vsync_checkbox").Checked = false;
             Editor.Find<TrackBar>("music_volume_slider").Value = 2;
             Editor.Find<ComboBox>("language_combo").SelectedIndex = 1;
             Editor.Answer("Yes");
@@ -160,7 +160,7 @@ namespace PelleVo.Tests
         public void ExitAsksToSaveAndCancelStays()
         {
             Editor.StartFresh();
-            Editor.Find<CheckBox>("vsync_label").Checked = false;
+            Editor.Find<CheckBox>("vsync_checkbox").Checked = false;
             Editor.Answer("Cancel");
             Editor.Find<Button>("exit_button").PerformClick();
             Assert.False(Program.main_window.IsDisposed);
