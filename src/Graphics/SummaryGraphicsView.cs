@@ -63,10 +63,6 @@ namespace PelleVo.Graphics
             vsync_value.Text = value;
         }
 
-        /// <summary>
-        /// label2 is the value label on the same row as triplebuffer_label (y = 73), so it shows
-        /// the triple-buffer state.
-        /// </summary>
         public void SetTripleBufferEnabled(bool enabled) {
             string value = Translate.GetString("DISABLED");
 
@@ -74,7 +70,7 @@ namespace PelleVo.Graphics
                 value = Translate.GetString("ENABLED");
             }
 
-            label2.Text = value;
+            triplebuffer_value.Text = value;
         }
     }
 }

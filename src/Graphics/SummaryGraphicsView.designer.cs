@@ -30,7 +30,7 @@ namespace PelleVo.Graphics
         {
             this.display_groupbox = new System.Windows.Forms.GroupBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.label2 = new System.Windows.Forms.Label();
+            this.triplebuffer_value = new System.Windows.Forms.Label();
             this.vsync_value = new System.Windows.Forms.Label();
             this.fullscreen_value = new System.Windows.Forms.Label();
             this.resolution_value = new System.Windows.Forms.Label();
@@ -59,7 +59,7 @@ namespace PelleVo.Graphics
             // 
             // panel2
             // 
-            this.panel2.Controls.Add(this.label2);
+            this.panel2.Controls.Add(this.triplebuffer_value);
             this.panel2.Controls.Add(this.vsync_value);
             this.panel2.Controls.Add(this.fullscreen_value);
             this.panel2.Controls.Add(this.resolution_value);
@@ -68,15 +68,15 @@ namespace PelleVo.Graphics
             this.panel2.Size = new System.Drawing.Size(180, 100);
             this.panel2.TabIndex = 1;
             // 
-            // label2
+            // triplebuffer_value
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(3, 73);
-            this.label2.Name = "label2";
-            this.label2.Padding = new System.Windows.Forms.Padding(3);
-            this.label2.Size = new System.Drawing.Size(52, 19);
-            this.label2.TabIndex = 3;
-            this.label2.Text = "Enabled";
+            this.triplebuffer_value.AutoSize = true;
+            this.triplebuffer_value.Location = new System.Drawing.Point(3, 73);
+            this.triplebuffer_value.Name = "triplebuffer_value";
+            this.triplebuffer_value.Padding = new System.Windows.Forms.Padding(3);
+            this.triplebuffer_value.Size = new System.Drawing.Size(52, 19);
+            this.triplebuffer_value.TabIndex = 3;
+            this.triplebuffer_value.Text = "Enabled";
             // 
             // vsync_value
             // 
@@ -194,7 +194,7 @@ namespace PelleVo.Graphics
         private System.Windows.Forms.Label vsync_value;
         private System.Windows.Forms.Label fullscreen_value;
         private System.Windows.Forms.Label resolution_value;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label triplebuffer_value;
         private System.Windows.Forms.Label triplebuffer_label;
     }
 }

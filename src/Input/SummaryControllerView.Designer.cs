@@ -34,7 +34,7 @@ namespace PelleVo.Input
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.player_two_controller_setting = new System.Windows.Forms.Label();
 			this.sensitivity_value = new System.Windows.Forms.Label();
-			this.controller_label = new System.Windows.Forms.Label();
+			this.player_one_controller_setting = new System.Windows.Forms.Label();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.player_two_controller_label = new System.Windows.Forms.Label();
 			this.sensitivity_label = new System.Windows.Forms.Label();
@@ -62,7 +62,7 @@ namespace PelleVo.Input
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.panel2.Controls.Add(this.player_two_controller_setting);
 			this.panel2.Controls.Add(this.sensitivity_value);
-			this.panel2.Controls.Add(this.controller_label);
+			this.panel2.Controls.Add(this.player_one_controller_setting);
 			this.panel2.Location = new System.Drawing.Point(174, 20);
 			this.panel2.Name = "panel2";
 			this.panel2.Size = new System.Drawing.Size(126, 55);
@@ -90,16 +90,16 @@ namespace PelleVo.Input
 			this.sensitivity_value.Text = "Enabled";
 			this.sensitivity_value.Visible = false;
 			// 
-			// controller_label
+			// player_one_controller_setting
 			// 
-			this.controller_label.AutoSize = true;
-			this.controller_label.Location = new System.Drawing.Point(4, 4);
-			this.controller_label.Name = "controller_label";
-			this.controller_label.Padding = new System.Windows.Forms.Padding(3);
-			this.controller_label.Size = new System.Drawing.Size(56, 19);
-			this.controller_label.TabIndex = 0;
-			this.controller_label.Text = "controller";
-			this.controller_label.UseMnemonic = false;
+			this.player_one_controller_setting.AutoSize = true;
+			this.player_one_controller_setting.Location = new System.Drawing.Point(4, 4);
+			this.player_one_controller_setting.Name = "player_one_controller_setting";
+			this.player_one_controller_setting.Padding = new System.Windows.Forms.Padding(3);
+			this.player_one_controller_setting.Size = new System.Drawing.Size(56, 19);
+			this.player_one_controller_setting.TabIndex = 0;
+			this.player_one_controller_setting.Text = "controller";
+			this.player_one_controller_setting.UseMnemonic = false;
 			// 
 			// panel1
 			// 
@@ -170,7 +170,7 @@ namespace PelleVo.Input
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label player_one_controller_label;
 		private System.Windows.Forms.Panel panel2;
-		private System.Windows.Forms.Label controller_label;
+		private System.Windows.Forms.Label player_one_controller_setting;
 		private System.Windows.Forms.Label sensitivity_value;
 		private System.Windows.Forms.Label sensitivity_label;
 		private System.Windows.Forms.Label player_two_controller_setting;

@@ -9,27 +9,27 @@ namespace PelleVo.Input
         public SummaryControllerView()
         {
             InitializeComponent();
-            var tt = new PelleVo.Controls.LocalisedToolTip();
+            var tool_tip = new PelleVo.Controls.LocalisedToolTip();
             // Both player captions share the same tooltip key.
-            tt.CreateToolTipAttach(player_one_controller_label, "default_controller_tooltip", "Default Controller");
+            tool_tip.CreateToolTipAttach(player_one_controller_label, "default_controller_tooltip", "Default Controller");
 
-            tt.CreateToolTipAttach(player_two_controller_label, "default_controller_tooltip", "Default Controller");
-			tt.CreateToolTipAttach(sensitivity_label, "sensitivity_tooltip", "Sensitivity");
+            tool_tip.CreateToolTipAttach(player_two_controller_label, "default_controller_tooltip", "Default Controller");
+			tool_tip.CreateToolTipAttach(sensitivity_label, "sensitivity_tooltip", "Sensitivity");
 
-            Controls.Add(tt);
+            Controls.Add(tool_tip);
             // Runs last so every control added above, the tooltip included, is covered.
             Translate.TranslateControls(this, "ui");
         }
 
         /// <summary>
-        /// Shown in controller_label, which sits beside the player one caption.
+        /// Shown beside the player one caption.
         /// </summary>
         public void SetDefaultController(InputController controller) {
             if (controller == null) {
-                controller_label.Text = Translate.GetString("unknown_controller");
+                player_one_controller_setting.Text = Translate.GetString("unknown_controller");
                 return;
             }
-            controller_label.Text = controller.ToString();
+            player_one_controller_setting.Text = controller.ToString();
         }
 
         public void SetPlayerTwoController(InputController controller) 
