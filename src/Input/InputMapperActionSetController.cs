@@ -34,7 +34,7 @@ namespace PelleVo.Input
 
 			// The timer starts disarmed and only fires after OnSelectedActionChanged arms it, so
 			// no input is listened for until an action is selected.
-			change_input_timer = new Timer(Application_Idle, null, Timeout.Infinite, Timeout.Infinite);
+			change_input_timer = new Timer(OnChangeInputTimerExpire, null, Timeout.Infinite, Timeout.Infinite);
 		}
 		
 		//Changes the notion of which action is currently selected and changes the input listeners accordingly.
@@ -63,7 +63,7 @@ namespace PelleVo.Input
 		/// Runs on a timer thread, not on the UI thread, so the listener is added from outside the
 		/// message loop.
 		/// </summary>
-		private void Application_Idle(object state)
+		private void OnChangeInputTimerExpire(object state)
 		{
 			System.Console.WriteLine("Listening For Input From: " + current_controller.input_name);
 			Managers.input_manager.AddInputListener(current_controller.GetInputType(), OnInput);

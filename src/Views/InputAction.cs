@@ -39,9 +39,9 @@ namespace PelleVo.Views
             this.input_action_binding_textbox.Anchor = AnchorStyles.Right | AnchorStyles.Top;
             this.input_action_label.AutoSize = true;            
 
-            this.input_action_binding_textbox.Enter += new EventHandler(textBox1_Enter);
-            this.input_action_binding_textbox.Leave += new EventHandler(textBox1_Leave);
-            this.input_action_binding_textbox.EnabledChanged += new EventHandler(textBox1_EnabledChanged);
+            this.input_action_binding_textbox.Enter += new EventHandler(OnBindingTextboxEnter);
+            this.input_action_binding_textbox.Leave += new EventHandler(OnBindingTextboxLeave);
+            this.input_action_binding_textbox.EnabledChanged += new EventHandler(OnBindingTextboxEnabledChanged);
 
             // ReadOnly so key presses don't edit the text; new input arrives through the input
             // manager listener instead. White is set because a read-only box otherwise shows the
@@ -210,17 +210,17 @@ namespace PelleVo.Views
         /// Input is listened for only while the box has focus, so keys pressed elsewhere never
         /// rebind this action.
         /// </summary>
-        private void textBox1_Enter(Object sender, EventArgs e)
+        private void OnBindingTextboxEnter(Object sender, EventArgs e)
         {
             this.input_manager.AddInputListener(this.current_controller.GetInputType(), OnInput);
         }
 
-        private void textBox1_Leave(Object sender, EventArgs e)
+        private void OnBindingTextboxLeave(Object sender, EventArgs e)
         {
             this.input_manager.RemoveInputListener(current_controller.GetInputType(), OnInput);
         }
 
-        private void textBox1_EnabledChanged(Object sender, EventArgs e)
+        private void OnBindingTextboxEnabledChanged(Object sender, EventArgs e)
         {
             // Enabling resets the colour to Window, which hides a red error colour while Error
             // stays true.
