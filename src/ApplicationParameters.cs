@@ -81,17 +81,17 @@ namespace PelleVo
         /// </summary>
         public void SetDefaultLanguage()
         {
-            List<CultureInfo> langauge_dictionary = new List<CultureInfo>();
-            langauge_dictionary.Add(new CultureInfo("en"));
-            langauge_dictionary.Add(new CultureInfo("fr"));
-            langauge_dictionary.Add(new CultureInfo("de"));
-            langauge_dictionary.Add(new CultureInfo("it"));
-            langauge_dictionary.Add(new CultureInfo("es"));
+            List<CultureInfo> languages = new List<CultureInfo>();
+            languages.Add(new CultureInfo("en"));
+            languages.Add(new CultureInfo("fr"));
+            languages.Add(new CultureInfo("de"));
+            languages.Add(new CultureInfo("it"));
+            languages.Add(new CultureInfo("es"));
 
             // English is the fallback. A UI culture matches either exactly or through its parent,
             // so "fr-CA" selects French.
-            this.parameters["language"] = langauge_dictionary[0].LCID;            
-            foreach (CultureInfo culture in langauge_dictionary)
+            this.parameters["language"] = languages[0].LCID;            
+            foreach (CultureInfo culture in languages)
             {
                 if (Thread.CurrentThread.CurrentUICulture.Equals(culture) || (Thread.CurrentThread.CurrentUICulture.Parent != null && Thread.CurrentThread.CurrentUICulture.Parent.Equals(culture)))
                 {

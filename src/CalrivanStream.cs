@@ -109,7 +109,7 @@ namespace PelleVo
             attributes.XmlElements.Add(xmlElements);
             attrOverrides.Add(typeof(CalrivanStream<T>), "streamed_object", attributes);
 
-            XmlSerializer serilaizer = GetSerializer(element_name, attrOverrides);
+            XmlSerializer serializer = GetSerializer(element_name, attrOverrides);
 
             try
             {
@@ -120,7 +120,7 @@ namespace PelleVo
                 reader_settings.DtdProcessing = DtdProcessing.Prohibit;
                 reader_settings.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(file_stream, reader_settings);
-                streamed_object = ((CalrivanStream<T>)serilaizer.Deserialize(reader)).streamed_object;
+                streamed_object = ((CalrivanStream<T>)serializer.Deserialize(reader)).streamed_object;
                 return streamed_object;
             }
             catch (Exception)

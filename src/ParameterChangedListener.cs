@@ -1,8 +1,8 @@
 namespace PelleVo
 {
     /// <summary>
-    /// Callback defenition used to determine what should happen if a single parameter inside of a setting view have been changed.
+    /// Callback definition used to determine what should happen if a single parameter inside of a setting view have been changed.
     /// </summary>
-    /// <param name="paramater_name"></param>
-    public delegate void ParameterChangedListener(string paramater_name);
+    /// <param name="parameter_name"></param>
+    public delegate void ParameterChangedListener(string parameter_name);
 }

@@ -107,8 +107,8 @@ namespace PelleVo
         public static int GetMaximumAnisotropicFiltering()
         {
 
-            Microsoft.DirectX.Direct3D.AdapterInformation adpater_information = Manager.Adapters.Default;
-            return Manager.GetDeviceCaps(adpater_information.Adapter, Microsoft.DirectX.Direct3D.DeviceType.Hardware).MaxAnisotropy;
+            Microsoft.DirectX.Direct3D.AdapterInformation adapter_information = Manager.Adapters.Default;
+            return Manager.GetDeviceCaps(adapter_information.Adapter, Microsoft.DirectX.Direct3D.DeviceType.Hardware).MaxAnisotropy;
         }
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace PelleVo
 			bool two_byte = false;
 			int greatest_sample_level = 0;
 
-			Microsoft.DirectX.Direct3D.AdapterInformation adpater_information = Manager.Adapters.Default;
+			Microsoft.DirectX.Direct3D.AdapterInformation adapter_information = Manager.Adapters.Default;
 			List<MultiSamplePair> sample_types = new List<MultiSamplePair>();
 
 			Type sample_enum = typeof(Microsoft.DirectX.Direct3D.MultiSampleType);
@@ -132,9 +132,9 @@ namespace PelleVo
 			foreach (Microsoft.DirectX.Direct3D.MultiSampleType sample_level in Enum.GetValues(sample_enum))
 			{
 				back_buffer = Manager.CheckDeviceMultiSampleType(
-					adpater_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, false, sample_level, out quality_level, out back_buffer_quality);
+					adapter_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, false, sample_level, out quality_level, out back_buffer_quality);
 				two_byte = Manager.CheckDeviceMultiSampleType(
-					adpater_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.D24S8, false, sample_level, out quality_level, out two_byte_quality);
+					adapter_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.D24S8, false, sample_level, out quality_level, out two_byte_quality);
 
 				if (back_buffer == true)
 				{

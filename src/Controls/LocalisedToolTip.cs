@@ -46,7 +46,7 @@ namespace PelleVo.Controls
             tool_tip.Show(_Caption, control, x, y, duration);
         }
 
-        public bool IsBallon
+        public bool IsBalloon
         {
             get
             {

@@ -78,8 +78,8 @@ namespace PelleVo.Input
 		public void Update()
 		{
 			UpdateDefaultController();
-			UpdateControllerSenstivity(input_controller_options_view.player_one_controller_options, "PlayerOneSensitivity");
-			UpdateControllerSenstivity(input_controller_options_view.player_two_controller_options, "PlayerTwoSensitivity");
+			UpdateControllerSensitivity(input_controller_options_view.player_one_controller_options, "PlayerOneSensitivity");
+			UpdateControllerSensitivity(input_controller_options_view.player_two_controller_options, "PlayerTwoSensitivity");
 		}
 		
 		public void UpdateDefaultController()
@@ -116,7 +116,7 @@ namespace PelleVo.Input
 			}
 		}
 		
-		public void UpdateControllerSenstivity(PlayerControllerOptionsView controller_options_view, string sensitivity_id)
+		public void UpdateControllerSensitivity(PlayerControllerOptionsView controller_options_view, string sensitivity_id)
 		{
 			float sensitivity = player_profile_controller.GetOption<float>(sensitivity_id);			
 			controller_options_view.SetControllerSensitivity(sensitivity);
@@ -138,10 +138,10 @@ namespace PelleVo.Input
 			Update();
 		}
 		
-		//Synchronise the input controllers sensitivitiy with the view and active profile
+		//Synchronise the input controllers sensitivity with the view and active profile
 		public void SetControllerSensitivity(object sender, EventArguments<int> args)
 		{
-			//Setting controller one's sesnitivity
+			//Setting controller one's sensitivity
 			if(sender==input_controller_options_view.player_one_controller_options)
 			{
 				// Maps the slider value to a sensitivity; for example 0 gives 0.1, 900 gives 1.0,
@@ -154,7 +154,7 @@ namespace PelleVo.Input
 				if(current_sensitivity!=new_sensitivity)
 					player_profile_controller.SetOption<float>("PlayerOneSensitivity", new_sensitivity);
 			}
-			//Setting controller two's sesnitivity			
+			//Setting controller two's sensitivity			
 			else if(sender==input_controller_options_view.player_two_controller_options)
 			{
 				float new_sensitivity = (args.o+100f)/1000f;

@@ -82,7 +82,7 @@ namespace PelleVo.Utilities
             attrs.XmlRoot = new XmlRootAttribute(root_element);
             overrides.Add(typeof(NamedOptionMap), attrs);
             
-            XmlSerializer serailiser = new XmlSerializer(typeof(NamedOptionMap), overrides);
+            XmlSerializer serializer = new XmlSerializer(typeof(NamedOptionMap), overrides);
 
 
             try
@@ -90,7 +90,7 @@ namespace PelleVo.Utilities
                 // FileMode.Create truncates any existing file before writing.
                 filestream = new FileStream(file, FileMode.Create);
                 writer = XmlWriter.Create(filestream, settings);
-                serailiser.Serialize(writer, this, namespaces);
+                serializer.Serialize(writer, this, namespaces);
                 writer.Flush();
                 filestream.Flush();
             }
@@ -127,10 +127,10 @@ namespace PelleVo.Utilities
 
             try
             {
-                XmlSerializer serailiser = new XmlSerializer(typeof(NamedOptionMap), overrides);
+                XmlSerializer serializer = new XmlSerializer(typeof(NamedOptionMap), overrides);
                 
                 filestream = new FileStream(file, FileMode.Open);
-                map = (NamedOptionMap )serailiser.Deserialize(filestream);
+                map = (NamedOptionMap )serializer.Deserialize(filestream);
             }
             catch (Exception )
             {
