@@ -55,8 +55,8 @@ namespace PelleVo
 
             if (succeeded == true)
             {
-                resolution.width = (int)dev_mode.dmPelsWidth;
-                resolution.height = (int)dev_mode.dmPelsHeight;
+                resolution.width = dev_mode.dmPelsWidth;
+                resolution.height = dev_mode.dmPelsHeight;
             }
 
             return resolution;
@@ -119,9 +119,9 @@ namespace PelleVo
 		{
 			int quality_level;
 			int back_buffer_quality;
-			int two_byte_quality;
+			int depth_stencil_quality;
 			bool back_buffer = false;
-			bool two_byte = false;
+			bool depth_stencil = false;
 			int greatest_sample_level = 0;
 
 			Microsoft.DirectX.Direct3D.AdapterInformation adapter_information = Manager.Adapters.Default;
@@ -133,17 +133,17 @@ namespace PelleVo
 			{
 				back_buffer = Manager.CheckDeviceMultiSampleType(
 					adapter_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, false, sample_level, out quality_level, out back_buffer_quality);
-				two_byte = Manager.CheckDeviceMultiSampleType(
-					adapter_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.D24S8, false, sample_level, out quality_level, out two_byte_quality);
+				depth_stencil = Manager.CheckDeviceMultiSampleType(
+					adapter_information.Adapter, DeviceType.Hardware, Microsoft.DirectX.Direct3D.Format.D24S8, false, sample_level, out quality_level, out depth_stencil_quality);
 
 				if (back_buffer == true)
 				{
 					// Indicates that this is fine
-					if (two_byte == true && sample_level != Microsoft.DirectX.Direct3D.MultiSampleType.NonMaskable)
+					if (depth_stencil == true && sample_level != Microsoft.DirectX.Direct3D.MultiSampleType.NonMaskable)
 					{
 						// The highest usable quality is one less than the smaller of the two
 						// quality counts, so counts of 4 and 2 give 1.
-						int max_quality_level = Math.Min(back_buffer_quality, two_byte_quality) - 1;
+						int max_quality_level = Math.Min(back_buffer_quality, depth_stencil_quality) - 1;
 						if (max_quality_level < -1)
 						{
 							max_quality_level = 0;
