@@ -167,20 +167,20 @@ namespace XInput
             GetState(id, ref state);
 
             // Update Buttons
-            input_state["Up"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0001));
-            input_state["Down"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0002));
-            input_state["Left"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0004));
-            input_state["Right"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0008));
-            input_state["Start"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0010));
-            input_state["Back"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0020));
-            input_state["ThumbLeft"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0040));
-            input_state["ThumbRight"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0080));  
-            input_state["LB"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0100));
-            input_state["RB"].value = ((ushort)((ushort)state.gamepad.buttons & 0x0200));
-            input_state["A"].value = ((ushort)((ushort)state.gamepad.buttons & 0x1000));
-            input_state["B"].value = ((ushort)((ushort)state.gamepad.buttons & 0x2000));
-            input_state["X"].value = ((ushort)((ushort)state.gamepad.buttons & 0x4000));
-            input_state["Y"].value = ((ushort)((ushort)state.gamepad.buttons & 0x8000));
+            input_state["Up"].value = (int)(state.gamepad.buttons & ControllerButtons.Up);
+            input_state["Down"].value = (int)(state.gamepad.buttons & ControllerButtons.Down);
+            input_state["Left"].value = (int)(state.gamepad.buttons & ControllerButtons.Left);
+            input_state["Right"].value = (int)(state.gamepad.buttons & ControllerButtons.Right);
+            input_state["Start"].value = (int)(state.gamepad.buttons & ControllerButtons.Start);
+            input_state["Back"].value = (int)(state.gamepad.buttons & ControllerButtons.Back);
+            input_state["ThumbLeft"].value = (int)(state.gamepad.buttons & ControllerButtons.ThumbLeft);
+            input_state["ThumbRight"].value = (int)(state.gamepad.buttons & ControllerButtons.ThumbRight);  
+            input_state["LB"].value = (int)(state.gamepad.buttons & ControllerButtons.ShoulderLeft);
+            input_state["RB"].value = (int)(state.gamepad.buttons & ControllerButtons.ShoulderRight);
+            input_state["A"].value = (int)(state.gamepad.buttons & ControllerButtons.A);
+            input_state["B"].value = (int)(state.gamepad.buttons & ControllerButtons.B);
+            input_state["X"].value = (int)(state.gamepad.buttons & ControllerButtons.X);
+            input_state["Y"].value = (int)(state.gamepad.buttons & ControllerButtons.Y);
 
             // Update Triggers. They are written on every poll, as Reset has cleared them; a held
             // trigger keeps its value, and IsSet tells a change.
