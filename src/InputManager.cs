@@ -240,14 +240,14 @@ namespace PelleVo
 
         public void Update()
         {
-			foreach(InputDevice kvp in input_devices.Keys)
+			foreach(InputDevice input_device in input_devices.Keys)
 			{
-                kvp.Update();
-                InputState input_state = kvp.GetState();
+                input_device.Update();
+                InputState input_state = input_device.GetState();
 
 				foreach(int p in Enum.GetValues(typeof(InputDeviceType)))
 				{
-					if((((int)kvp.GetInputType()) & p) > 0)
+					if((((int)input_device.GetInputType()) & p) > 0)
 					{
 						// Each device's state goes to the listeners of every type bit it has, so
 						// one listener set to several bits can get the same state more than once.
