@@ -82,7 +82,7 @@ namespace PelleVo
 		}
 		private void SetSoundEffectsVolume(object sender, EventArguments<int> volume)
 		{
-			float volume_float = volume.o / (float)5.0f;
+			float volume_float = volume.o / 5.0f;
 			player_profile_controller.SetOption<float>("SoundFX_Volume", volume_float);
 			summary_view.SetSoundEffectsVolume(volume.o);
 		}

@@ -394,10 +394,9 @@ namespace PelleVo {
         public string GetFriendlyInputName(string input) {
             foreach (KeyValuePair<string, State> pair in input_state) {
                 if (pair.Value.input_id.ToString() == input) {
-                    CalrivanMouseInputs inputEnum = (CalrivanMouseInputs)pair.Value.input_id;
                     // CalrivanMouseToOffset is indexed by CalrivanMouseInputs order, the same way as the
                     // gamepad table.
-                    return GetFriendlyInputNameByOffset(pair.Key, (int)Input.DirectInputOffsets.CalrivanMouseToOffset[(int)inputEnum]);
+                    return GetFriendlyInputNameByOffset(pair.Key, (int)Input.DirectInputOffsets.CalrivanMouseToOffset[(int)pair.Value.input_id]);
                 }
             }
             return null;

@@ -19,8 +19,7 @@ namespace PelleVo
             this.keyboard_device = keyboard_device;
             // The state is seeded from the mouse only, so the keyboard's inputs appear only after
             // the first Update.
-            InputState b = mouse_device.GetState();
-            foreach (KeyValuePair<string, State> pair in b)
+            foreach (KeyValuePair<string, State> pair in mouse_device.GetState())
             {
                 input_state[pair.Key] = pair.Value;
             }

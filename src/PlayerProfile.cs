@@ -147,8 +147,7 @@ namespace PelleVo
 				&& this.GetOption<string>("singleplayer_controller_guid") != ""
 				&& this.GetOption<string>("singleplayer_controller_guid") == this.GetOption<string>("player_two_controller_guid"))
 			{
-				string str = "- " + Translate.GetString("shared_controller_error_text");
-				error.AddError(str);
+				error.AddError("- " + Translate.GetString("shared_controller_error_text"));
 			}
 
 			// The SaveError is returned even when no message was added.
@@ -183,7 +182,7 @@ namespace PelleVo
 			{
 				if (reader.Name.Equals("env_interfaces"))
 				{
-					env_interfaces = reader.ReadElementContentAsInt(); ;
+					env_interfaces = reader.ReadElementContentAsInt();
 				}
 				else if (reader.Name.Equals("object_id"))
 				{

@@ -43,7 +43,7 @@ namespace PelleVo
 		public void OnSettingViewChanged(object sender, EventArgs args)
 		{
 			if(SettingViewChanged != null)
-				SettingViewChanged(sender, (EventArgs)args);
+				SettingViewChanged(sender, args);
 		}
 	}
 }
