@@ -76,15 +76,15 @@ namespace PelleVo
 		{
 			// The slider works in steps of five per unit of stored volume, so a slider value of 5
 			// is stored as 1.0 and 3 as 0.6.
-			float volume_float = volume.o / 5.0f;
+			float volume_float = volume.value / 5.0f;
 			player_profile_controller.SetOption<float>("Music_Volume", volume_float);
-			summary_view.SetMusicVolume(volume.o);
+			summary_view.SetMusicVolume(volume.value);
 		}
 		private void SetSoundEffectsVolume(object sender, EventArguments<int> volume)
 		{
-			float volume_float = volume.o / 5.0f;
+			float volume_float = volume.value / 5.0f;
 			player_profile_controller.SetOption<float>("SoundFX_Volume", volume_float);
-			summary_view.SetSoundEffectsVolume(volume.o);
+			summary_view.SetSoundEffectsVolume(volume.value);
 		}
 		public void Update()
 		{

@@ -84,22 +84,22 @@ namespace PelleVo
 
 		private void OnResolutionChanged(object sender, EventArguments<ScreenResolution> e)
 		{
-			application_parameters_controller.SetOption<string>("screen_resolution", e.o.ToString());
+			application_parameters_controller.SetOption<string>("screen_resolution", e.value.ToString());
 		}
 
 		private void OnFullScreenChanged(object sender, EventArguments<bool> e)
 		{
-			application_parameters_controller.SetOption<bool>("fullscreen", e.o);
+			application_parameters_controller.SetOption<bool>("fullscreen", e.value);
 		}
 
 		private void OnVSyncChanged(object sender, EventArguments<bool> e)
 		{
-			application_parameters_controller.SetOption<bool>("vsync_enabled", e.o);
+			application_parameters_controller.SetOption<bool>("vsync_enabled", e.value);
 		}
 
 		private void OnTripleBufferChanged(object sender, EventArguments<bool> e)
 		{
-			application_parameters_controller.SetOption<bool>("triple_buffer", e.o);
+			application_parameters_controller.SetOption<bool>("triple_buffer", e.value);
 		}
 
 		/// <summary>
@@ -108,7 +108,7 @@ namespace PelleVo
 		/// </summary>
 		private void OnMultiSampleTypeChanged(object sender, EventArguments<int> e)
 		{
-			MultiSamplePair pair = SystemInformation.GetMultiSampleTypes()[e.o];
+			MultiSamplePair pair = SystemInformation.GetMultiSampleTypes()[e.value];
 			application_parameters_controller.SetOption<int>("msaa_type", (int)pair.type);
 		}
 

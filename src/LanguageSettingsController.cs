@@ -69,7 +69,7 @@ namespace PelleVo {
         }        
 
         public void OnLanguageChanged( object sender, EventArguments<int> args ) {
-            application_parameters_controller.SetOption<int>( "language", args.o );
+            application_parameters_controller.SetOption<int>( "language", args.value );
         }
 
         /// <summary>

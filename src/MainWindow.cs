@@ -372,7 +372,7 @@ namespace PelleVo
 		#region Event Handlers				
 		public void OnSettingChanged(object sender, EventArguments<SettingView>args)
 		{
-			SettingView view = args.o;
+			SettingView view = args.value;
 		}
 		#endregion
 

@@ -92,7 +92,7 @@ namespace PelleVo.Tests
 
             PelleVo.Input.PlayerControllerOptionsView player = new PelleVo.Input.PlayerControllerOptionsView("Player One");
             InputController selected = keyboard;
-            player.DefaultControllerChanged += (sender, e) => selected = e.o;
+            player.DefaultControllerChanged += (sender, e) => selected = e.value;
             player.AddController(keyboard);
             player.SetDefaultController(keyboard);
             player.SetDefaultController(null);

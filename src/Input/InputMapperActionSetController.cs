@@ -40,7 +40,7 @@ namespace PelleVo.Input
 		//Changes the notion of which action is currently selected and changes the input listeners accordingly.
 		private void OnSelectedActionChanged(object sender, PelleVo.Utilities.EventArguments<string> e)
 		{
-			selected_action = e.o;
+			selected_action = e.value;
 			
 			// The listener is removed before re-arming so that only one OnInput subscription
 			// exists at a time.
@@ -148,7 +148,7 @@ namespace PelleVo.Input
 				Managers.input_manager.RemoveInputListener(current_controller.GetInputType(), OnInput);
 			}
 		
-			current_controller = e.o;
+			current_controller = e.value;
 			current_controller.RegisterBindingChanges(action_set_name, action_set_listener_delegate);
 			
 			custom_action_map_view.ClearActions();

@@ -21,7 +21,7 @@ namespace PelleVo.Input
 		}
 		private void OnDefaultsClicked(object sender, EventArguments<string> e)
 		{
-			Managers.default_handler_manager.InvokeDefaultHandler(e.o);
+			Managers.default_handler_manager.InvokeDefaultHandler(e.value);
 		}
 		/// <summary>
 		/// Resets every connected device's bindings for the named action set and then refreshes

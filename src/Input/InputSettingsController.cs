@@ -146,7 +146,7 @@ namespace PelleVo.Input
 			{
 				// Maps the slider value to a sensitivity; for example 0 gives 0.1, 900 gives 1.0,
 				// and 400 gives 0.5.
-				float new_sensitivity = (args.o+100f)/1000f;
+				float new_sensitivity = (args.value+100f)/1000f;
 				float current_sensitivity = player_profile_controller.GetOption<float>("PlayerOneSensitivity");
 				
 				// Writing only on a real change avoids profile change events, and the Update they
@@ -157,7 +157,7 @@ namespace PelleVo.Input
 			//Setting controller two's sensitivity			
 			else if(sender==input_controller_options_view.player_two_controller_options)
 			{
-				float new_sensitivity = (args.o+100f)/1000f;
+				float new_sensitivity = (args.value+100f)/1000f;
 				float current_sensitivity = player_profile_controller.GetOption<float>("PlayerTwoSensitivity");
 				
 				if(current_sensitivity!=new_sensitivity)
@@ -168,7 +168,7 @@ namespace PelleVo.Input
 		//Synchronise the input controllers vibration level with the view and active profile
 		public void SetControllerVibrationLevel(object sender, EventArguments<int> args)
 		{
-			player_profile_controller.SetOption<int>("Rumble_Strength", args.o);
+			player_profile_controller.SetOption<int>("Rumble_Strength", args.value);
 		}
 		
 		//Synchronize the input controllers default controller with the view and active profile
@@ -176,11 +176,11 @@ namespace PelleVo.Input
 		{
 			if(sender==input_controller_options_view.player_one_controller_options)
 			{
-				player_profile_controller.SetOption<string>("singleplayer_controller_guid", args.o.input_device.GetGuid());
+				player_profile_controller.SetOption<string>("singleplayer_controller_guid", args.value.input_device.GetGuid());
 			}
 			else if(sender==input_controller_options_view.player_two_controller_options)
 			{
-				player_profile_controller.SetOption<string>("player_two_controller_guid", args.o.input_device.GetGuid());
+				player_profile_controller.SetOption<string>("player_two_controller_guid", args.value.input_device.GetGuid());
 			}
 					
 			// Conflicts are checked against the views' current selections before Update refreshes

@@ -4,7 +4,7 @@ namespace PelleVo.Utilities
 {
     /// <summary>
     /// Event payload exposing its two values as public fields; the one-value form below uses field
-    /// o.
+    /// value.
     /// </summary>
     public class EventArguments<T, U> : System.EventArgs
     {
@@ -20,10 +20,10 @@ namespace PelleVo.Utilities
 
     public class EventArguments<T> : System.EventArgs
     {
-        public T o;
-        public EventArguments(T o)
+        public T value;
+        public EventArguments(T value)
         {
-            this.o = o;
+            this.value = value;
         }
     }
 }
