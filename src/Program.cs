@@ -38,17 +38,17 @@ namespace PelleVo
 
                 // The splash thread is created here but started only after the single-instance
                 // check, so a second copy exits without showing it.
-                System.Threading.Thread t = new System.Threading.Thread(ShowSplash);
+                System.Threading.Thread splash_thread = new System.Threading.Thread(ShowSplash);
 
                 command_line_arguments = new CommandLineArguments(args);
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
 
-                string curr_proc = Process.GetCurrentProcess().ProcessName;
+                string process_name = Process.GetCurrentProcess().ProcessName;
                 // Mono names every other copy after the runtime, the file of this process's main
                 // module, so those that have loaded this exe are looked up too.
-                Process[] processes = Process.GetProcessesByName(curr_proc).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName))
+                Process[] processes = Process.GetProcessesByName(process_name).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName))
                     .Where(process => process.Modules.Cast<ProcessModule>().Any(module => module.ModuleName == Path.GetFileName(program_path)))).ToArray();
 
                 // If another copy of this exe is running, its window is brought forward and this
@@ -62,7 +62,7 @@ namespace PelleVo
                     }
                 }
 
-                t.Start();
+                splash_thread.Start();
                 Thread.Sleep(1000);
 
                 // set the game profile directory
@@ -86,8 +86,8 @@ namespace PelleVo
                     // Setting loaded ends the splash loop. Join then waits until the splash has
                     // hidden.
                     loaded = true;
-                    t.Join();
-                    t = null;
+                    splash_thread.Join();
+                    splash_thread = null;
 
                     // force the window to draw onto the screen, else it stays hidden behind others
                     main_window.TopMost = true;
