@@ -182,8 +182,8 @@ namespace PelleVo {
 
                 // These limits assume an unsigned axis range. If the range set on the device
                 // changes, both bounds have to move so they still bracket its centre.
-                float JoystickDeadzone = 26213.6f;
-                float JoystickDeadzone2 = 37682.05f;
+                float deadzone_low = 26213.6f;
+                float deadzone_high = 37682.05f;
                 input_state["JoystickAxisX"].value = device.CurrentJoystickState.X;
                 input_state["JoystickAxisY"].value = device.CurrentJoystickState.Y;
                 input_state["JoystickAxisZ"].value = device.CurrentJoystickState.Z;
@@ -192,26 +192,26 @@ namespace PelleVo {
                 // 65535, where the centre is about 32767. It spans 11468.45 units, about 17.5% of
                 // that range. A device set to a signed range such as -1000 to 1000 would never
                 // land in the band and would never be zeroed.
-                if (device.CurrentJoystickState.X > JoystickDeadzone && device.CurrentJoystickState.X < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.X > deadzone_low && device.CurrentJoystickState.X < deadzone_high) {
                     input_state["JoystickAxisX"].value = 0;
                 }
-                if (device.CurrentJoystickState.Y > JoystickDeadzone && device.CurrentJoystickState.Y < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.Y > deadzone_low && device.CurrentJoystickState.Y < deadzone_high) {
                     input_state["JoystickAxisY"].value = 0;
                 }
-                if (device.CurrentJoystickState.Z > JoystickDeadzone && device.CurrentJoystickState.Z < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.Z > deadzone_low && device.CurrentJoystickState.Z < deadzone_high) {
                     input_state["JoystickAxisZ"].value = 0;
                 }
 
                 input_state["JoystickAxisXRotation"].value = device.CurrentJoystickState.Rx;
                 input_state["JoystickAxisYRotation"].value = device.CurrentJoystickState.Ry;
                 input_state["JoystickAxisZRotation"].value = device.CurrentJoystickState.Rz;
-                if (device.CurrentJoystickState.Rx > JoystickDeadzone && device.CurrentJoystickState.Rx < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.Rx > deadzone_low && device.CurrentJoystickState.Rx < deadzone_high) {
                     input_state["JoystickAxisXRotation"].value = 0;
                 }
-                if (device.CurrentJoystickState.Ry > JoystickDeadzone && device.CurrentJoystickState.Ry < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.Ry > deadzone_low && device.CurrentJoystickState.Ry < deadzone_high) {
                     input_state["JoystickAxisYRotation"].value = 0;
                 }
-                if (device.CurrentJoystickState.Rz > JoystickDeadzone && device.CurrentJoystickState.Rz < JoystickDeadzone2) {
+                if (device.CurrentJoystickState.Rz > deadzone_low && device.CurrentJoystickState.Rz < deadzone_high) {
                     input_state["JoystickAxisZRotation"].value = 0;
                 }
 
