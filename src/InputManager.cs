@@ -39,10 +39,10 @@ namespace PelleVo
         /// </summary>
         public bool IsXInputDevice(Guid device_product_id)
         {
-            string devproid_guid_string = device_product_id.ToString();
+            string product_guid_string = device_product_id.ToString();
 
-            using (ManagementObjectSearcher search_term = new ManagementObjectSearcher("Select * from Win32_PnPEntity"))
-            using (ManagementObjectCollection management_objects = search_term.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity"))
+            using (ManagementObjectCollection management_objects = searcher.Get())
             {
                 foreach (ManagementObject management_object in management_objects)
                 {
@@ -63,7 +63,7 @@ namespace PelleVo
                             pid_integer = Convert.ToInt32(device_id.Substring(pid_start_index, 4), 16);
                         int device_vidpid = ((vid_integer & 0xFFFF) | ((pid_integer & 0xFFFF) << 16));
                         string device_vidpid_string = device_vidpid.ToString("X8");
-                        string xinput_comparison_string = devproid_guid_string.Substring(0, devproid_guid_string.IndexOf("-"));
+                        string xinput_comparison_string = product_guid_string.Substring(0, product_guid_string.IndexOf("-"));
                         if (device_vidpid_string.Equals(xinput_comparison_string, StringComparison.InvariantCultureIgnoreCase))
                         {
                             return true;

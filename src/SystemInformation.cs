@@ -26,7 +26,7 @@ namespace PelleVo
         }
         public long GetTotalSystemRam()
         {
-            long cnt = 0;
+            long total_ram = 0;
 
             ManagementScope scope = new ManagementScope();
 
@@ -39,10 +39,10 @@ namespace PelleVo
             {
                 // Capacity is in bytes and summed over every memory module, so two 8 GB modules
                 // give 17179869184.
-                cnt += long.Parse(mo["Capacity"].ToString());
+                total_ram += long.Parse(mo["Capacity"].ToString());
             }
 
-            return cnt;
+            return total_ram;
         }
 
         public ScreenResolution GetCurrentScreenResolution()

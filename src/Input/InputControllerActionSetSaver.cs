@@ -53,8 +53,8 @@ namespace PelleVo.Input
         {
             // The device's input name is added so that clashes on several devices can be told
             // apart.
-            string action_name = Translate.GetString(action_set.Name) + " - " + controller.input_name;
-            SaveError action_set_error = new SaveError(action_name);
+            string title = Translate.GetString(action_set.Name) + " - " + controller.input_name;
+            SaveError action_set_error = new SaveError(title);
 
             // Go through a full check.
             Dictionary<string, List<string>> conflicts = action_set.GetConflicts();
@@ -63,9 +63,9 @@ namespace PelleVo.Input
             {
                 // Example: "    - Space <text> jump, fire, " is trimmed to end at "fire".
                 conflict = "    - " + controller.GetFriendlyInputName(pair.Key) + " " + Translate.GetString("already_binded_error") + " ";
-                foreach (string c in pair.Value)
+                foreach (string action in pair.Value)
                 {
-                    conflict += Translate.GetString(c) + ", ";
+                    conflict += Translate.GetString(action) + ", ";
                 }
                 // Trimming removes the trailing comma and space left by the loop.
                 conflict = conflict.TrimEnd(new[] { ',', ' ' });
