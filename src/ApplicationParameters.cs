@@ -55,11 +55,10 @@ namespace PelleVo
 			// Takes the first reported multisample type as the default. This throws if none are
 			// reported.
 			MultiSamplePair msaa_option = SystemInformation.GetMultiSampleTypes()[0];
-			int antialiasing_option = 0;
 			int default_msaa_type = (int)msaa_option.type;
 
 			this.parameters["msaa_type"] = default_msaa_type;
-			this.parameters["anistropic_filtering"] = antialiasing_option;
+			this.parameters["anistropic_filtering"] = 0;
 			this.parameters["vsync_enabled"] = true;
             this.parameters["triple_buffer"] = true;
 

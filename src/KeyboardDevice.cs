@@ -163,7 +163,7 @@ namespace PelleVo
                 device.Poll();
                 foreach (Key key in device.GetPressedKeys())
                 {
-                    DirectInputKeys input = (DirectInputKeys)(int)key;
+                    DirectInputKeys input = (DirectInputKeys)key;
                     State state;
                     if (!key_states.TryGetValue(input, out state))
                     {

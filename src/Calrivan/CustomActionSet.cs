@@ -97,21 +97,20 @@ namespace PelleVo.Calrivan
             if (action_set != default_action_set)
             {
                 // Go through default.
-                string calrivan_controller_type2;
                 List<string> actions;
                 foreach (int controller_type in values)
                 {
                     if ((input_device_type & (InputDeviceType)controller_type) != 0)
                     {
-                        calrivan_controller_type2 = ToCalrivanControllerType((InputDeviceType)controller_type);
-                        actions = default_action_set.GetActions(calrivan_controller_type2);
+                        calrivan_controller_type = ToCalrivanControllerType((InputDeviceType)controller_type);
+                        actions = default_action_set.GetActions(calrivan_controller_type);
                         foreach (string action in actions)
                         {
                             if (!custom_bindings.ContainsKey(action))
                             {
                                 custom_bindings[action] = new CalrivanActionSetBinding();
-                                custom_bindings[action].input = default_action_set.GetBinding(action, calrivan_controller_type2).input;
-                                custom_bindings[action].calrivan_controller_type = calrivan_controller_type2;
+                                custom_bindings[action].input = default_action_set.GetBinding(action, calrivan_controller_type).input;
+                                custom_bindings[action].calrivan_controller_type = calrivan_controller_type;
                             }
                         }
                     }
